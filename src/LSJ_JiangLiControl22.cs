@@ -14,7 +14,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 	List<GameObject> jiangLiList;
 	List<GameObject>  progresspoints;
 
-	LSJ_ServerControl_All mLSJ_ServerControl_All;
+	GARLENOR_ServerControl_All mLSJ_ServerControl_All;
 	int connectTimes = 0;
 
 
@@ -57,7 +57,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		mLSJ_ServerControl_All = LSJ_tools.GetInstance();
+		mLSJ_ServerControl_All = GARLENOR_tools.GetInstance();
 		Init();
 	}
 	
@@ -69,15 +69,15 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 		if(nCase>1){
 			mLSJ_ServerControl_All.reConnect(ref mLSJ_ServerControl_All, ref failedDialogObj);
 		}
-		if( LSJ_tools.boolDialog_Show() ){
+		if( GARLENOR_tools.boolDialog_Show() ){
 			
 		}else if(Input.GetKeyUp(KeyCode.Escape)){
-			LSJ_tools.SoundPlay("Sound/click", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/click", false, GameObject.Find("uis"), 1);
 			if(GameObject.Find("jianglidialog").transform.position.x ==0){
 				DisableJiangLiDialog();
 			}else{
-				LSJ_tools.nameCurentScene = "LSJ_MainScene";
-				Application.LoadLevel("LSJ_MainScene");
+				GARLENOR_tools.nameCurentScene = "GARLENOR_MainScene";
+				Application.LoadLevel("GARLENOR_MainScene");
 				return;
 			}
 		}
@@ -100,7 +100,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 			}else if(nextMoving == true){
 				moveToNext();
 			}else{
-				if( LSJ_tools.boolDialog_Show() ){
+				if( GARLENOR_tools.boolDialog_Show() ){
 					
 				}else{
 					CheckAllClick();
@@ -142,7 +142,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 	
 	void Init(){
 		jiangLiList = new List<GameObject>();
-		for(int i = 0; i < LSJ_tools.allJiangLi.Count;i++){
+		for(int i = 0; i < GARLENOR_tools.allJiangLi.Count;i++){
 
 			
 			GameObject subJiangLi = (GameObject)Instantiate(Resources.Load("jiangliitem"));
@@ -155,13 +155,13 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 			subJiangLi.transform.parent = GameObject.Find("gifts").transform;				
 			
 			if(i == 0){
-				LSJ_tools.SetAnimFrame_Button(subJiangLi, "lsj/jianglitubiao3", 0);
+				GARLENOR_tools.SetAnimFrame_Button(subJiangLi, "lsj/jianglitubiao3", 0);
 			}else if(i == 1){
-				LSJ_tools.SetAnimFrame_Button(subJiangLi, "lsj/jianglitubiao0", 0);
+				GARLENOR_tools.SetAnimFrame_Button(subJiangLi, "lsj/jianglitubiao0", 0);
 			}else if(i == 2){
-				LSJ_tools.SetAnimFrame_Button(subJiangLi, "lsj/jianglitubiao2", 0);
+				GARLENOR_tools.SetAnimFrame_Button(subJiangLi, "lsj/jianglitubiao2", 0);
 			}else if(i == 3){
-				LSJ_tools.SetAnimFrame_Button(subJiangLi, "lsj/jianglitubiao3", 0);
+				GARLENOR_tools.SetAnimFrame_Button(subJiangLi, "lsj/jianglitubiao3", 0);
 			}
 			
 			SetJiangLiIconStatus(i, subJiangLi);
@@ -185,42 +185,42 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 		
 		GameObject.Find("price_notice").transform.position = new Vector3(50, GameObject.Find("price_notice").transform.position.y+1.4f, GameObject.Find("price_notice").transform.position.z);
 		
-		LSJ_tools.SoundPlay("Sound/uibgm", true, GameObject.Find("Main Camera"), 0);
+		GARLENOR_tools.SoundPlay("Sound/uibgm", true, GameObject.Find("Main Camera"), 0);
 
 
 	}
 	void SetprogresspointStatus(int nIndex_point){
 		if(jiangLiList.Count >0){
 			for(int i = 0; i <((jiangLiList.Count -1) / 8)+1;i++){
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("progresspoint"+i), "progresspoint", 1);
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("progresspoint"+i), "progresspoint", 1);
 			}
-			LSJ_tools.SetAnimFrame_Button(GameObject.Find("progresspoint"+nIndex_point), "progresspoint", 0);
+			GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("progresspoint"+nIndex_point), "progresspoint", 0);
 		}
 	}
 
 	void SetJiangLiIconStatus(int i, GameObject obj){
 
 		if(i == 0){
-			if(int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) > int.Parse(LSJ_tools.allJiangLi[i].lingquLevel)){
-				LSJ_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 0);
-			}else if(int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) == int.Parse(LSJ_tools.allJiangLi[i].lingquLevel) && int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) == 1){
-				LSJ_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 1);
+			if(int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) > int.Parse(GARLENOR_tools.allJiangLi[i].lingquLevel)){
+				GARLENOR_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 0);
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) == int.Parse(GARLENOR_tools.allJiangLi[i].lingquLevel) && int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) == 1){
+				GARLENOR_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 1);
 			}else{
 				obj.transform.FindChild("status").renderer.enabled = false;
 			}
 		}else if(i == 1){
-			if(int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) > int.Parse(LSJ_tools.allJiangLi[i].lingquLevel)){
-				LSJ_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 0);
-			}else if(int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) == int.Parse(LSJ_tools.allJiangLi[i].lingquLevel) && int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) == 99){
-				LSJ_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 1);
+			if(int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) > int.Parse(GARLENOR_tools.allJiangLi[i].lingquLevel)){
+				GARLENOR_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 0);
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) == int.Parse(GARLENOR_tools.allJiangLi[i].lingquLevel) && int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) == 99){
+				GARLENOR_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 1);
 			}else{
 				obj.transform.FindChild("status").renderer.enabled = false;
 			}
 		}else{
-			if(int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) > int.Parse(LSJ_tools.allJiangLi[i].lingquLevel)){
-				LSJ_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 0);
-			}else if(int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) == int.Parse(LSJ_tools.allJiangLi[i].lingquLevel) && int.Parse(LSJ_tools.allJiangLi[i].compeleteLevel) == 4){
-				LSJ_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 1);
+			if(int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) > int.Parse(GARLENOR_tools.allJiangLi[i].lingquLevel)){
+				GARLENOR_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 0);
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) == int.Parse(GARLENOR_tools.allJiangLi[i].lingquLevel) && int.Parse(GARLENOR_tools.allJiangLi[i].compeleteLevel) == 4){
+				GARLENOR_tools.SetAnimFrame_Button(obj.transform.FindChild("status").gameObject, "lsj/jianglistatus", 1);
 			}else{
 				obj.transform.FindChild("status").renderer.enabled = false;
 			}
@@ -229,8 +229,8 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 	
 	void ShowJiangLiDialog(int nIndex){
 
-		achieveName_update = LSJ_tools.allJiangLi[nIndex].name;
-		achieveLevel_update = (int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel)+1)+string.Empty;
+		achieveName_update = GARLENOR_tools.allJiangLi[nIndex].name;
+		achieveLevel_update = (int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel)+1)+string.Empty;
 		achieveIndex_update = nIndex;
 		
 		GameObject.Find("jianglidialog").transform.position = new Vector3(0f, GameObject.Find("jianglidialog").transform.position.y, GameObject.Find("jianglidialog").transform.position.z);
@@ -242,31 +242,31 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 		}else if(nIndex == 1){
 			
 			int newExperienceLevelIndex = 0;
-			for(int i = 0;i<LSJ_LevelExs.strLevelNeed.Length;i++){
-				if(LSJ_tools.ExperienceNum < LSJ_LevelExs.strLevelTotal[i]){
+			for(int i = 0;i<GARLENOR_LevelExs.strLevelNeed.Length;i++){
+				if(GARLENOR_tools.ExperienceNum < GARLENOR_LevelExs.strLevelTotal[i]){
 					newExperienceLevelIndex = i;
 					break;
 				}
 			}
-			if(newExperienceLevelIndex<LSJ_LevelExs.strLevelTotal.Length){
+			if(newExperienceLevelIndex<GARLENOR_LevelExs.strLevelTotal.Length){
 				newExperienceLevelIndex = newExperienceLevelIndex+1;
 			}else{
-				newExperienceLevelIndex = LSJ_LevelExs.strLevelTotal.Length;
+				newExperienceLevelIndex = GARLENOR_LevelExs.strLevelTotal.Length;
 			}
 			
 			GameObject.Find("jianglidialog").transform.FindChild("text0").GetComponent<TextMesh>().text = (int.Parse(achieveLevel_update)+1)+"级奖励";
 			GameObject.Find("jianglidialog").transform.FindChild("text4").GetComponent<TextMesh>().text = "升至"+(int.Parse(achieveLevel_update)+1)+"级";
 			GameObject.Find("jianglidialog").transform.FindChild("text5").GetComponent<TextMesh>().text = "经验"+(((newExperienceLevelIndex/5)+1)*5);
-			GameObject.Find("jianglidialog").transform.FindChild("text6").GetComponent<TextMesh>().text = "当前等级"+(int.Parse(LSJ_tools.allJiangLi[nIndex].compeleteLevel)+1);
+			GameObject.Find("jianglidialog").transform.FindChild("text6").GetComponent<TextMesh>().text = "当前等级"+(int.Parse(GARLENOR_tools.allJiangLi[nIndex].compeleteLevel)+1);
 		}else if(nIndex == 2){
 			int nRenShu = 0;
-			if(int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel) == 0){
+			if(int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel) == 0){
 				nRenShu = 10;
-			}else if(int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel) == 1){
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel) == 1){
 				nRenShu = 100;
-			}else if(int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel) == 2){
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel) == 2){
 				nRenShu = 500;
-			}else if(int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel) == 3){
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel) == 3){
 				nRenShu = 1000;
 			}
 			int nExperienceJiangLi = 0;
@@ -282,27 +282,27 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 			GameObject.Find("jianglidialog").transform.FindChild("text0").GetComponent<TextMesh>().text = "对战场数"+nRenShu+"奖励";
 			GameObject.Find("jianglidialog").transform.FindChild("text4").GetComponent<TextMesh>().text = "对战场数达到"+nRenShu;
 			GameObject.Find("jianglidialog").transform.FindChild("text5").GetComponent<TextMesh>().text = "经验"+nExperienceJiangLi;
-			GameObject.Find("jianglidialog").transform.FindChild("text6").GetComponent<TextMesh>().text = "当前对战场数"+(int.Parse(LSJ_tools.userWin)+int.Parse(LSJ_tools.userDraw)+int.Parse(LSJ_tools.userLose));
+			GameObject.Find("jianglidialog").transform.FindChild("text6").GetComponent<TextMesh>().text = "当前对战场数"+(int.Parse(GARLENOR_tools.userWin)+int.Parse(GARLENOR_tools.userDraw)+int.Parse(GARLENOR_tools.userLose));
 		}else if(nIndex == 3){
 			int nRenShu = 0;
 			int nExperience = 0;
-			if(int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel) == 0){
+			if(int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel) == 0){
 				nRenShu = 1;
 				nExperience = 15;
-			}else if(int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel) == 1){
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel) == 1){
 				nRenShu = 10;
 				nExperience = 60;
-			}else if(int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel) == 2){
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel) == 2){
 				nRenShu = 50;
 				nExperience = 135;
-			}else if(int.Parse(LSJ_tools.allJiangLi[nIndex].lingquLevel) == 3){
+			}else if(int.Parse(GARLENOR_tools.allJiangLi[nIndex].lingquLevel) == 3){
 				nRenShu = 100;
 				nExperience = 240;
 			}
 			GameObject.Find("jianglidialog").transform.FindChild("text0").GetComponent<TextMesh>().text = "拥有好友"+nRenShu+"个奖励";
 			GameObject.Find("jianglidialog").transform.FindChild("text4").GetComponent<TextMesh>().text = "拥有好友数达到"+nRenShu;
 			GameObject.Find("jianglidialog").transform.FindChild("text5").GetComponent<TextMesh>().text = "经验"+nExperience;
-			GameObject.Find("jianglidialog").transform.FindChild("text6").GetComponent<TextMesh>().text = "当前好友个数"+LSJ_tools.allFriendsList.Count;
+			GameObject.Find("jianglidialog").transform.FindChild("text6").GetComponent<TextMesh>().text = "当前好友个数"+GARLENOR_tools.allFriendsList.Count;
 		}	
 
 	}
@@ -314,7 +314,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 	void UpdateJiangLiMsg(string achieveName, string nlevel, int nextCase){
 		switch(nCaseUpdateJiangLiMsg){
 		case 0:
-			wwwUpdateJiangLiMsg = new WWW(LSJ_tools.allStrWWW+LSJ_tools.urlCollectAchieve+achieveName+"&userId="+LSJ_tools.userID+"&lv="+nlevel );
+			wwwUpdateJiangLiMsg = new WWW(GARLENOR_tools.allStrWWW+GARLENOR_tools.urlCollectAchieve+achieveName+"&userId="+GARLENOR_tools.userID+"&lv="+nlevel );
 			Debug.Log ("wwwUpdateJiangLiMsg.url===="+wwwUpdateJiangLiMsg.url);
 			if (loadingDialogObj == null) {
 				loadingDialogObj = (GameObject)Instantiate(Resources.Load("loading"));
@@ -355,7 +355,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 	void GetJiangLiList(int nextCase){
 		switch(nCaseGetJiangLiList){
 		case 0:
-			wwwGetJiangLiList = new WWW(LSJ_tools.allStrWWW+LSJ_tools.urlGetAchieveList+LSJ_tools.userID );
+			wwwGetJiangLiList = new WWW(GARLENOR_tools.allStrWWW+GARLENOR_tools.urlGetAchieveList+GARLENOR_tools.userID );
 			Debug.Log ("wwwGetJiangLiList.url===="+wwwGetJiangLiList.url);
 			nTimeGetJiangLiList = Time.fixedTime;
 			nCaseGetJiangLiList = 1;
@@ -386,32 +386,32 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 				string strServerList = wwwGetJiangLiList.text;
 				jd_GetJiangLiList = JsonMapper.ToObject<JsonData> (strServerList);
 				Debug.Log ("strServerList==GonggaoList===="+strServerList);
-				LSJ_tools.allJiangLi = new List<LSJ_JiangLiData>();
-				LSJ_JiangLiData newJiangLiData0 = new LSJ_JiangLiData();
+				GARLENOR_tools.allJiangLi = new List<GARLENOR_JiangLiData>();
+				GARLENOR_JiangLiData newJiangLiData0 = new GARLENOR_JiangLiData();
 				newJiangLiData0.name = "version";
 				newJiangLiData0.compeleteLevel = jd_GetJiangLiList["version"].ToString();
 				newJiangLiData0.lingquLevel = jd_GetJiangLiList["version_collect"].ToString();
-				LSJ_tools.allJiangLi.Add(newJiangLiData0);
+				GARLENOR_tools.allJiangLi.Add(newJiangLiData0);
 				
-				LSJ_JiangLiData newJiangLiData = new LSJ_JiangLiData();
+				GARLENOR_JiangLiData newJiangLiData = new GARLENOR_JiangLiData();
 				newJiangLiData.name = "upgrade";
 				newJiangLiData.compeleteLevel = jd_GetJiangLiList["upgrade"].ToString();
 				newJiangLiData.lingquLevel = jd_GetJiangLiList["upgrade_collect"].ToString();
-				LSJ_tools.allJiangLi.Add(newJiangLiData);
+				GARLENOR_tools.allJiangLi.Add(newJiangLiData);
 				
-				newJiangLiData = new LSJ_JiangLiData();
+				newJiangLiData = new GARLENOR_JiangLiData();
 				newJiangLiData.name = "vs";
 				newJiangLiData.compeleteLevel = jd_GetJiangLiList["vs"].ToString();
 				newJiangLiData.lingquLevel = jd_GetJiangLiList["vs_collect"].ToString();
-				LSJ_tools.allJiangLi.Add(newJiangLiData);
+				GARLENOR_tools.allJiangLi.Add(newJiangLiData);
 				
-				newJiangLiData = new LSJ_JiangLiData();
+				newJiangLiData = new GARLENOR_JiangLiData();
 				newJiangLiData.name = "friend";
 				newJiangLiData.compeleteLevel = jd_GetJiangLiList["friend"].ToString();
 				newJiangLiData.lingquLevel = jd_GetJiangLiList["friend_collect"].ToString();
-				LSJ_tools.allJiangLi.Add(newJiangLiData);
+				GARLENOR_tools.allJiangLi.Add(newJiangLiData);
 				
-				achieveLevel_update = (int.Parse(LSJ_tools.allJiangLi[achieveIndex_update].lingquLevel)+1)+string.Empty;
+				achieveLevel_update = (int.Parse(GARLENOR_tools.allJiangLi[achieveIndex_update].lingquLevel)+1)+string.Empty;
 				
 				nCaseGetJiangLiList = 0;
 				nCase = nextCase;
@@ -464,45 +464,45 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 			for (int i = 0; i < jiangLiList.Count; i ++)
 			{
 				if(i == 0){
-					LSJ_tools.SetAnimFrame_Button(jiangLiList[i], "lsj/jianglitubiao3", 0);
+					GARLENOR_tools.SetAnimFrame_Button(jiangLiList[i], "lsj/jianglitubiao3", 0);
 				}else if(i == 1){
-					LSJ_tools.SetAnimFrame_Button(jiangLiList[i], "lsj/jianglitubiao0", 0);
+					GARLENOR_tools.SetAnimFrame_Button(jiangLiList[i], "lsj/jianglitubiao0", 0);
 				}else if(i == 2){
-					LSJ_tools.SetAnimFrame_Button(jiangLiList[i], "lsj/jianglitubiao2", 0);
+					GARLENOR_tools.SetAnimFrame_Button(jiangLiList[i], "lsj/jianglitubiao2", 0);
 				}else if(i == 3){
-					LSJ_tools.SetAnimFrame_Button(jiangLiList[i], "lsj/jianglitubiao3", 0);
+					GARLENOR_tools.SetAnimFrame_Button(jiangLiList[i], "lsj/jianglitubiao3", 0);
 				}
 			}
 		}
 		if (nCaseAnJian == -1) {
-			if(int.Parse(LSJ_tools.allJiangLi[achieveIndex_update].compeleteLevel) == int.Parse(LSJ_tools.allJiangLi[achieveIndex_update].lingquLevel)){
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("button_ok"), "lsj/jianglilingqu", 3);
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("button_cancel"), "lsj/jianglicancel", 0);
+			if(int.Parse(GARLENOR_tools.allJiangLi[achieveIndex_update].compeleteLevel) == int.Parse(GARLENOR_tools.allJiangLi[achieveIndex_update].lingquLevel)){
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("button_ok"), "lsj/jianglilingqu", 3);
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("button_cancel"), "lsj/jianglicancel", 0);
 			}else{
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("button_ok"), "lsj/jianglilingqu", 1);
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("button_cancel"), "lsj/jianglicancel", 0);
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("button_ok"), "lsj/jianglilingqu", 1);
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("button_cancel"), "lsj/jianglicancel", 0);
 			}
 		
 		}else if (nCaseAnJian == -2) {
-			if(int.Parse(LSJ_tools.allJiangLi[achieveIndex_update].compeleteLevel) == int.Parse(LSJ_tools.allJiangLi[achieveIndex_update].lingquLevel)){
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("button_ok"), "lsj/jianglilingqu", 2);
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("button_cancel"), "lsj/jianglicancel", 1);
+			if(int.Parse(GARLENOR_tools.allJiangLi[achieveIndex_update].compeleteLevel) == int.Parse(GARLENOR_tools.allJiangLi[achieveIndex_update].lingquLevel)){
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("button_ok"), "lsj/jianglilingqu", 2);
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("button_cancel"), "lsj/jianglicancel", 1);
 			}else{
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("button_ok"), "lsj/jianglilingqu", 0);
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("button_cancel"), "lsj/jianglicancel", 1);
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("button_ok"), "lsj/jianglilingqu", 0);
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("button_cancel"), "lsj/jianglicancel", 1);
 			}
 		}
 		
 		if (jiangLiList != null && jiangLiList.Count>0) {
 			if(nCaseAnJian >=1 && nCaseAnJian <1+jiangLiList.Count){
 				if(nCaseAnJian-1 == 0){
-					LSJ_tools.SetAnimFrame_Button(jiangLiList[nCaseAnJian-1], "lsj/jianglitubiao3", 1);
+					GARLENOR_tools.SetAnimFrame_Button(jiangLiList[nCaseAnJian-1], "lsj/jianglitubiao3", 1);
 				}else if(nCaseAnJian-1 == 1){
-					LSJ_tools.SetAnimFrame_Button(jiangLiList[nCaseAnJian-1], "lsj/jianglitubiao0", 1);
+					GARLENOR_tools.SetAnimFrame_Button(jiangLiList[nCaseAnJian-1], "lsj/jianglitubiao0", 1);
 				}else if(nCaseAnJian-1 == 2){
-					LSJ_tools.SetAnimFrame_Button(jiangLiList[nCaseAnJian-1], "lsj/jianglitubiao2", 1);
+					GARLENOR_tools.SetAnimFrame_Button(jiangLiList[nCaseAnJian-1], "lsj/jianglitubiao2", 1);
 				}else if(nCaseAnJian-1 == 3){
-					LSJ_tools.SetAnimFrame_Button(jiangLiList[nCaseAnJian-1], "lsj/jianglitubiao3", 1);
+					GARLENOR_tools.SetAnimFrame_Button(jiangLiList[nCaseAnJian-1], "lsj/jianglitubiao3", 1);
 				}
 
 				GameObject.Find("price_notice").transform.position = new Vector3(objClick.transform.position.x, objClick.transform.position.y+1.4f, objClick.transform.position.z);
@@ -527,22 +527,22 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 		
 		int downTag = 0;
 		int result_onClick = 0;
-		result_onClick = LSJ_tools.IsUpBtn(GameObject.Find("button_ok"), objClick);
+		result_onClick = GARLENOR_tools.IsUpBtn(GameObject.Find("button_ok"), objClick);
 		downTag = result_onClick;
 		if (result_onClick != 0 && downTag == 2) {
-			if(int.Parse(LSJ_tools.allJiangLi[achieveIndex_update].compeleteLevel) == int.Parse(LSJ_tools.allJiangLi[achieveIndex_update].lingquLevel)){
+			if(int.Parse(GARLENOR_tools.allJiangLi[achieveIndex_update].compeleteLevel) == int.Parse(GARLENOR_tools.allJiangLi[achieveIndex_update].lingquLevel)){
 				
 			}else{
 				nCase = 2;
 			}
 		}
-		result_onClick = LSJ_tools.IsUpBtn(GameObject.Find("button_cancel"), objClick);
+		result_onClick = GARLENOR_tools.IsUpBtn(GameObject.Find("button_cancel"), objClick);
 		downTag = result_onClick;
 		if (result_onClick != 0 && downTag == 2) {
 			DisableJiangLiDialog();
 		}
 		for(int i = 0; i < jiangLiList.Count;i++){
-			result_onClick = LSJ_tools.IsUpBtn(jiangLiList[i], objClick);
+			result_onClick = GARLENOR_tools.IsUpBtn(jiangLiList[i], objClick);
 			downTag = result_onClick;
 			if (result_onClick != 0 && downTag == 2) {
 				ShowJiangLiDialog(i);
@@ -589,7 +589,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 					if(nCaseAnJian >= 9){
 						nCaseAnJian = (((nCaseAnJian-1)/8)-1)*8+1;
 						backMoving = true;
-						LSJ_tools.SoundPlay("Sound/page", false, GameObject.Find("uis"), 1);
+						GARLENOR_tools.SoundPlay("Sound/page", false, GameObject.Find("uis"), 1);
 					}else{
 						
 					}
@@ -635,7 +635,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 					if((((nCaseAnJian-1)/8))<(((jiangLiList.Count-1)/8))){
 						nCaseAnJian = (((nCaseAnJian-1)/8)+1)*8+1;
 						nextMoving = true;
-						LSJ_tools.SoundPlay("Sound/page", false, GameObject.Find("uis"), 1);
+						GARLENOR_tools.SoundPlay("Sound/page", false, GameObject.Find("uis"), 1);
 					}else{
 						
 					}
@@ -715,7 +715,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase ();		
-			LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
 			GameObject.Find("price_notice").transform.localScale = new Vector3(0,0,0);
 		}		
 		else if (Input.GetKeyUp (KeyCode.RightArrow)) {
@@ -725,7 +725,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase ();	
-			LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
 			GameObject.Find("price_notice").transform.localScale = new Vector3(0,0,0);
 		}
 		else if (Input.GetKeyUp (KeyCode.UpArrow)) {
@@ -735,7 +735,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase ();	
-			LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
 			GameObject.Find("price_notice").transform.localScale = new Vector3(0,0,0);
 		}
 		else if (Input.GetKeyUp (KeyCode.DownArrow)) {
@@ -745,7 +745,7 @@ public class LSJ_JiangLiControl22:MonoBehaviour {
 			isUpKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase ();	
-			LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
 			GameObject.Find("price_notice").transform.localScale = new Vector3(0,0,0);
 		}
 	}

@@ -13,7 +13,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 	int nWrongNum;
 	AudioSource[] asPPP;
 	int nHavePropertyNum;
-	LSJ_ServerControl_All mLSJ_ServerControl_All;
+	GARLENOR_ServerControl_All mLSJ_ServerControl_All;
 	float connectBeginTime;
 	float canClick_TimeBegin;
 	public GameObject connectServerFailedPrefab;
@@ -23,7 +23,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 	void Start () 
 	{
 		asPPP=GetComponents<AudioSource>();
-		mLSJ_ServerControl_All=LSJ_tools.GetInstance();
+		mLSJ_ServerControl_All=GARLENOR_tools.GetInstance();
 		int i=0;
 		for(i=0;i<4;i++)
 		{
@@ -317,7 +317,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 			FW_ScoreScript.m_nHeadID=nHeadid;
 			FW_ScoreScript.m_nGold=int.Parse(GameObject.Find("GoldNum").GetComponent<TextMesh>().text);
 			FW_ScoreScript.m_nIndexType=2;
-			LSJ_tools.nameCurentScene = "FW_ScoreScene";
+			GARLENOR_tools.nameCurentScene = "FW_ScoreScene";
 			Application.LoadLevel("FW_ScoreScene");
 		}
 		break;
@@ -370,7 +370,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 		else if(IsUpKey(KeyCode.Escape)==1)
 		{
 			mLSJ_ServerControl_All.SendMsg(21107);
-			LSJ_tools.nameCurentScene = "FW_LargeScene";
+			GARLENOR_tools.nameCurentScene = "FW_LargeScene";
 			Application.LoadLevel("FW_LargeScene");
 		}
 		
@@ -519,7 +519,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 			{
 				nHavePropertyNum--;
 				nCase=15;
-				mLSJ_ServerControl_All.SendMsg(21025,LSJ_tools.userID+nSelectAnswerIdx.ToString());
+				mLSJ_ServerControl_All.SendMsg(21025,GARLENOR_tools.userID+nSelectAnswerIdx.ToString());
 			}
 			else
 			{
@@ -533,7 +533,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 		else if(IsUpKey(KeyCode.Escape)==1)
 		{
 			mLSJ_ServerControl_All.SendMsg(21107);
-			LSJ_tools.nameCurentScene = "FW_LargeScene";
+			GARLENOR_tools.nameCurentScene = "FW_LargeScene";
 			Application.LoadLevel("FW_LargeScene");
 		}
 		
@@ -1155,26 +1155,26 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 		
 		
 		
-		for(int i=0;i<LSJ_LevelExs.strLevelNeed.Length;i++)
+		for(int i=0;i<GARLENOR_LevelExs.strLevelNeed.Length;i++)
 		{
-			if(LSJ_tools.ExperienceNum<LSJ_LevelExs.strLevelTotal[i])
+			if(GARLENOR_tools.ExperienceNum<GARLENOR_LevelExs.strLevelTotal[i])
 			{
 				nPersonLevel=i;
 				break;
 			}
 		}
-		if(nPersonLevel<LSJ_LevelExs.strLevelTotal.Length)
+		if(nPersonLevel<GARLENOR_LevelExs.strLevelTotal.Length)
 		{
 			nPersonLevel++;
 		}
-		else nPersonLevel=LSJ_LevelExs.strLevelTotal.Length;
+		else nPersonLevel=GARLENOR_LevelExs.strLevelTotal.Length;
 		if(nPersonLevel==1)
 		{
-			fPerExperience=LSJ_tools.ExperienceNum*1.0f/LSJ_LevelExs.strLevelNeed[(int)nPersonLevel-1];
+			fPerExperience=GARLENOR_tools.ExperienceNum*1.0f/GARLENOR_LevelExs.strLevelNeed[(int)nPersonLevel-1];
 		}
 		else
 		{
-			fPerExperience=(LSJ_tools.ExperienceNum-LSJ_LevelExs.strLevelTotal[(int)nPersonLevel-2])*1.0f/LSJ_LevelExs.strLevelNeed[(int)nPersonLevel-1];
+			fPerExperience=(GARLENOR_tools.ExperienceNum-GARLENOR_LevelExs.strLevelTotal[(int)nPersonLevel-2])*1.0f/GARLENOR_LevelExs.strLevelNeed[(int)nPersonLevel-1];
 		}
 	}
 	public int IsUpKey(KeyCode key)

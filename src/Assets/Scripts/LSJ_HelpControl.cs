@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PhotonClientLSJ;
 using LitJson;
 
 public class LSJ_HelpControl : MonoBehaviour {
@@ -11,12 +10,12 @@ public class LSJ_HelpControl : MonoBehaviour {
 
 	List<GameObject>		progresspoints;
 
-	private LSJ_ServerControl_All mLSJ_ServerControl_All;
+	private GARLENOR_ServerControl_All mLSJ_ServerControl_All;
 	private int connectTimes;
 
 	// Use this for initialization
 	void Start () {
-		mLSJ_ServerControl_All = LSJ_tools.GetInstance();
+		mLSJ_ServerControl_All = GARLENOR_tools.GetInstance();
 		Init();
 	}
 	
@@ -31,14 +30,14 @@ public class LSJ_HelpControl : MonoBehaviour {
 			mLSJ_ServerControl_All.reConnect(ref mLSJ_ServerControl_All, ref failedDialogObj);
 		}
 
-		if(LSJ_tools.boolDialog_Show()){
+		if(GARLENOR_tools.boolDialog_Show()){
 		}
 		else {
 			// ESC 的退出
 			if(Input.GetKeyUp(KeyCode.Escape)) {
-				LSJ_tools.SoundPlay("Sound/click", false, GameObject.Find("uis"), 1);
-				LSJ_tools.nameCurentScene = "LSJ_MainScene";
-				Application.LoadLevel("LSJ_MainScene");
+				GARLENOR_tools.SoundPlay("Sound/click", false, GameObject.Find("uis"), 1);
+				GARLENOR_tools.nameCurentScene = "GARLENOR_MainScene";
+				Application.LoadLevel("GARLENOR_MainScene");
 				return;
 			}
 		}
@@ -67,7 +66,7 @@ public class LSJ_HelpControl : MonoBehaviour {
 					moveToNext();
 				}
 				else {
-					if(LSJ_tools.boolDialog_Show()){}
+					if(GARLENOR_tools.boolDialog_Show()){}
 					else {
 						CheckAllClick();
 
@@ -123,18 +122,18 @@ public class LSJ_HelpControl : MonoBehaviour {
 
 		SetprogresspointStatus(indexMove);
 
-		LSJ_tools.SoundPlay("Sound/uibgm", true, GameObject.Find("Main Camera"), 0);
+		GARLENOR_tools.SoundPlay("Sound/uibgm", true, GameObject.Find("Main Camera"), 0);
 	}
 
 	// 显示底端进度条信息
 	private void SetprogresspointStatus(int nIndex_point) {
 		if(helpNum > 0) {
 			for(int i = 0; i < helpNum; i++){
-				LSJ_tools.SetAnimFrame_Button((GameObject.Find("progresspoint" + i)), "progresspoint", 1);
+				GARLENOR_tools.SetAnimFrame_Button((GameObject.Find("progresspoint" + i)), "progresspoint", 1);
 			}
 
 			
-			LSJ_tools.SetAnimFrame_Button((GameObject.Find("progresspoint"+nIndex_point)), "progresspoint", 0);
+			GARLENOR_tools.SetAnimFrame_Button((GameObject.Find("progresspoint"+nIndex_point)), "progresspoint", 0);
 		}
 
 		if(helpNum > 1) {
@@ -309,7 +308,7 @@ public class LSJ_HelpControl : MonoBehaviour {
 	public void UpdateNCase() {
 		if(isLeftKeyDown == true) {
 			backMoving = true;
-			LSJ_tools.SoundPlay("Sound/page", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/page", false, GameObject.Find("uis"), 1);
 			Debug.Log("1111111111nCaseAnJian==" + nCaseAnJian);
 			UpdateCursorPosition();
 		}
@@ -319,7 +318,7 @@ public class LSJ_HelpControl : MonoBehaviour {
 		}
 		if(isRightKeyDown == true) {
 			nextMoving = true;
-			LSJ_tools.SoundPlay("Sound/page", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/page", false, GameObject.Find("uis"), 1);
 			UpdateCursorPosition();
 		}
 		if(isDownKeyDown == true) {
@@ -378,7 +377,7 @@ public class LSJ_HelpControl : MonoBehaviour {
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase();
-			LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
 			if(!bPlayBack)
 			{
 				bPlayBack = true;
@@ -393,7 +392,7 @@ public class LSJ_HelpControl : MonoBehaviour {
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase();
-			LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
 			if(!bPlayBack)
 			{
 				bPlayBack = true;
@@ -408,7 +407,7 @@ public class LSJ_HelpControl : MonoBehaviour {
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase();
-			LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
 			if(!bPlayBack)
 			{
 				bPlayBack = true;
@@ -423,7 +422,7 @@ public class LSJ_HelpControl : MonoBehaviour {
 			isDownKeyDown = true;
 			preTime = Time.fixedTime;
 			UpdateNCase();
-			LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+			GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
 			if(!bPlayBack)
 			{
 				bPlayBack = true;

@@ -16,7 +16,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 	List<GameObject> gonggaoList = new List<GameObject>();
 	List<GameObject> progresspoints = new List<GameObject>();
 	
-	LSJ_ServerControl_All mLSJ_ServerControl_All;
+	GARLENOR_ServerControl_All mLSJ_ServerControl_All;
 	private int connectTimes = 0;
 	
 	int nIndexLine;
@@ -53,7 +53,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		mLSJ_ServerControl_All = LSJ_tools.GetInstance ();
+		mLSJ_ServerControl_All = GARLENOR_tools.GetInstance ();
 		
 		Init();
 	}
@@ -72,10 +72,10 @@ public class LSJ_GongGaoControl : MonoBehaviour
 		}
 		
 		//调试窗口未打开时判断按键事件
-		if (!LSJ_tools.boolDialog_Show() && Input.GetKeyUp (KeyCode.Escape)) {
-			LSJ_tools.SoundPlay("Sound/click",false, GameObject.Find("uis"),1);
-			LSJ_tools.nameCurentScene = "LSJ_MainScene";
-			Application.LoadLevel ("LSJ_MainScene");
+		if (!GARLENOR_tools.boolDialog_Show() && Input.GetKeyUp (KeyCode.Escape)) {
+			GARLENOR_tools.SoundPlay("Sound/click",false, GameObject.Find("uis"),1);
+			GARLENOR_tools.nameCurentScene = "GARLENOR_MainScene";
+			Application.LoadLevel ("GARLENOR_MainScene");
 			return;
 		}
 			
@@ -94,11 +94,11 @@ public class LSJ_GongGaoControl : MonoBehaviour
 			
 		case 1:
 			
-			Debug.Log("ncase=======11111111111111==LSJ_tools.allGonggaoList.Count="+LSJ_tools.allGonggaoList.Count);
+			Debug.Log("ncase=======11111111111111==GARLENOR_tools.allGonggaoList.Count="+GARLENOR_tools.allGonggaoList.Count);
 			bool isNewAll = false;
-			if(LSJ_tools.allGonggaoList!=null && LSJ_tools.allGonggaoList.Count>0){
-				for(int i=0;i<LSJ_tools.allGonggaoList.Count;i++){
-					if(LSJ_tools.allGonggaoList[i].isNew.Equals("1")){
+			if(GARLENOR_tools.allGonggaoList!=null && GARLENOR_tools.allGonggaoList.Count>0){
+				for(int i=0;i<GARLENOR_tools.allGonggaoList.Count;i++){
+					if(GARLENOR_tools.allGonggaoList[i].isNew.Equals("1")){
 						isNewAll = true;
 						break;
 					}
@@ -115,12 +115,12 @@ public class LSJ_GongGaoControl : MonoBehaviour
 			
 		case 2:
 			gonggaoList = new List<GameObject>(); 
-			for (int i=0;i<LSJ_tools.allGonggaoList.Count;i++) {
+			for (int i=0;i<GARLENOR_tools.allGonggaoList.Count;i++) {
 				GameObject gonggaoListPrefab = (GameObject)Instantiate (Resources.Load ("gonggaoItem"));
 				gonggaoListPrefab.transform.position = new Vector3 (7.5f * i, 0f, -0.5f);
 				gonggaoListPrefab.name = "gonggaoItem"+i;
 					
-				gonggaoListPrefab.transform.FindChild("gonggaoText").GetComponent<TextMesh>().text = LSJ_tools.allGonggaoList[i].notice;
+				gonggaoListPrefab.transform.FindChild("gonggaoText").GetComponent<TextMesh>().text = GARLENOR_tools.allGonggaoList[i].notice;
 				string responseFromServerMatch = gonggaoListPrefab.transform.FindChild("gonggaoText").GetComponent<TextMesh>().text.ToString();
 				string[] strTest = Regex.Split(responseFromServerMatch,"\\n");
 				int cC = 0;
@@ -175,11 +175,11 @@ public class LSJ_GongGaoControl : MonoBehaviour
 				}
 			}
 			progresspoints = new List<GameObject>(); 
-			for (int j=0;j<LSJ_tools.allGonggaoList.Count;j++) {
+			for (int j=0;j<GARLENOR_tools.allGonggaoList.Count;j++) {
 				GameObject progresspointsPrefab = (GameObject)Instantiate (Resources.Load ("progresspoint"));
 				
 				progresspointsPrefab.name = "progresspoint"+j;
-				progresspointsPrefab.transform.position = new Vector3 (-1.1f + 2.2f/(LSJ_tools.allGonggaoList.Count+1) * (j+1), -3.25f, -0.1f);
+				progresspointsPrefab.transform.position = new Vector3 (-1.1f + 2.2f/(GARLENOR_tools.allGonggaoList.Count+1) * (j+1), -3.25f, -0.1f);
 				progresspoints.Add(progresspointsPrefab);
 			}
 			SetprogresspointStatus(indexMove);
@@ -204,7 +204,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 				moveToNext();
 			}
 			else {
-				if (LSJ_tools.boolDialog_Show ()) {
+				if (GARLENOR_tools.boolDialog_Show ()) {
 					
 				} else {
 					CheckAllClick();
@@ -252,7 +252,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 		}
 		loadingDialogObj.name = "loading";
 		
-		LSJ_tools.SoundPlay("Sound/uibgm",true,GameObject.Find("Main Camera"),0);
+		GARLENOR_tools.SoundPlay("Sound/uibgm",true,GameObject.Find("Main Camera"),0);
 		
 		
 	}
@@ -260,20 +260,20 @@ public class LSJ_GongGaoControl : MonoBehaviour
 	
 	//progresspoint
 	private void SetprogresspointStatus(int nIndex_point){
-		if(LSJ_tools.allGonggaoList.Count>0){
-			for(int i=0;i<LSJ_tools.allGonggaoList.Count;i++){
-				LSJ_tools.SetAnimFrame_Button(GameObject.Find("progresspoint"+i),"progresspoint",1);
+		if(GARLENOR_tools.allGonggaoList.Count>0){
+			for(int i=0;i<GARLENOR_tools.allGonggaoList.Count;i++){
+				GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("progresspoint"+i),"progresspoint",1);
 			}
-			LSJ_tools.SetAnimFrame_Button(GameObject.Find("progresspoint"+nIndex_point),"progresspoint",0);
+			GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("progresspoint"+nIndex_point),"progresspoint",0);
 		}
-		if(LSJ_tools.allGonggaoList.Count>1){
-			for(int i=0;i<LSJ_tools.allGonggaoList.Count;i++){
+		if(GARLENOR_tools.allGonggaoList.Count>1){
+			for(int i=0;i<GARLENOR_tools.allGonggaoList.Count;i++){
 				GameObject.Find("progresspoint"+i).GetComponent<Renderer>().enabled=true;
 			}
 			GameObject.Find("progress_frame").GetComponent<Renderer>().enabled=true;
 		}else{
-			if(GameObject.Find("progresspoint"+(LSJ_tools.allGonggaoList.Count-1))!=null){
-				GameObject.Find("progresspoint"+(LSJ_tools.allGonggaoList.Count-1)).GetComponent<Renderer>().enabled=false;
+			if(GameObject.Find("progresspoint"+(GARLENOR_tools.allGonggaoList.Count-1))!=null){
+				GameObject.Find("progresspoint"+(GARLENOR_tools.allGonggaoList.Count-1)).GetComponent<Renderer>().enabled=false;
 			}
 			GameObject.Find("progress_frame").GetComponent<Renderer>().enabled=false;
 		}
@@ -284,7 +284,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 	private void SetGonggaoStatus(int megId,int nextCase){
 		switch(nCaseSetGonggaoStatus){
 			case 0:
-				wwwSetGonggaoStatus = new WWW(LSJ_tools.allStrWWW + LSJ_tools.urlSetAllGonggaoStatus + LSJ_tools.userID);
+				wwwSetGonggaoStatus = new WWW(GARLENOR_tools.allStrWWW + GARLENOR_tools.urlSetAllGonggaoStatus + GARLENOR_tools.userID);
 				nTimeSetGonggaoStatus = Time.fixedTime;
 				nCaseSetGonggaoStatus = 1;
 				break;
@@ -300,9 +300,9 @@ public class LSJ_GongGaoControl : MonoBehaviour
 					nCaseSetGonggaoStatus = 0;
 				}else if(wwwSetGonggaoStatus.isDone){
 						
-						if(LSJ_tools.allGonggaoList!=null && LSJ_tools.allGonggaoList.Count>0){
-							for(int i=0;i<LSJ_tools.allGonggaoList.Count;i++){
-									LSJ_tools.allGonggaoList[i].isNew = "0";
+						if(GARLENOR_tools.allGonggaoList!=null && GARLENOR_tools.allGonggaoList.Count>0){
+							for(int i=0;i<GARLENOR_tools.allGonggaoList.Count;i++){
+									GARLENOR_tools.allGonggaoList[i].isNew = "0";
 							}
 						}
 						
@@ -457,10 +457,10 @@ public class LSJ_GongGaoControl : MonoBehaviour
 		//获取点击物体相对于2d摄像机的点
 		if (nCaseAnJian == 0) {
 			objClick = GameObject.Find ("back");
-		}else if(nCaseAnJian >=1 && nCaseAnJian <= LSJ_tools.allGonggaoList.Count ){
+		}else if(nCaseAnJian >=1 && nCaseAnJian <= GARLENOR_tools.allGonggaoList.Count ){
 			objClick = GameObject.Find ("gonggaoItem"+(nCaseAnJian-1));
 		}else {
-			if(LSJ_tools.allGonggaoList.Count>0){
+			if(GARLENOR_tools.allGonggaoList.Count>0){
 				objClick = GameObject.Find ("gonggaoItem"+(0));
 			}
 		}
@@ -469,16 +469,16 @@ public class LSJ_GongGaoControl : MonoBehaviour
 		int ret = 0;
 		
 		//检查返回按钮
-		int nReQuit = LSJ_tools.IsUpBtn (GameObject.Find ("back"),objClick);
+		int nReQuit = GARLENOR_tools.IsUpBtn (GameObject.Find ("back"),objClick);
 		ret = nReQuit;
 		if (nReQuit != 0 && ret == 2) {
-			LSJ_tools.nameCurentScene = "LSJ_MainScene";
-			Application.LoadLevel ("LSJ_MainScene");
+			GARLENOR_tools.nameCurentScene = "GARLENOR_MainScene";
+			Application.LoadLevel ("GARLENOR_MainScene");
 		}
 		
-		for(int i=0;i<LSJ_tools.allGonggaoList.Count;i++)
+		for(int i=0;i<GARLENOR_tools.allGonggaoList.Count;i++)
 		{
-			int nReOne = LSJ_tools.IsUpBtn (GameObject.Find ("gonggaoItem"+(i)),objClick);
+			int nReOne = GARLENOR_tools.IsUpBtn (GameObject.Find ("gonggaoItem"+(i)),objClick);
 			ret = nReOne;
 		}
 	}
@@ -529,7 +529,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 					
 					backMoving = true;
 					
-					LSJ_tools.SoundPlay("Sound/page",false,GameObject.Find("uis"),1);
+					GARLENOR_tools.SoundPlay("Sound/page",false,GameObject.Find("uis"),1);
 				}
 			}
 			Debug.Log("1111111111nCaseAnJian=="+nCaseAnJian);
@@ -549,7 +549,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 					
 					nextMoving = true;
 					
-					LSJ_tools.SoundPlay("Sound/page",false,GameObject.Find("uis"),1);
+					GARLENOR_tools.SoundPlay("Sound/page",false,GameObject.Find("uis"),1);
 				}
 			}
 			UpdateCursorPosition();
@@ -642,7 +642,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase();
-			LSJ_tools.SoundPlay("Sound/move",false,GameObject.Find("uis"),1);
+			GARLENOR_tools.SoundPlay("Sound/move",false,GameObject.Find("uis"),1);
 			if(!bPlayBack)
 			{
 				bPlayBack = true;
@@ -657,7 +657,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase();
-			LSJ_tools.SoundPlay("Sound/move",false,GameObject.Find("uis"),1);
+			GARLENOR_tools.SoundPlay("Sound/move",false,GameObject.Find("uis"),1);
 			if(!bPlayBack)
 			{
 				bPlayBack = true;
@@ -672,7 +672,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 			isDownKeyDown = false;
 			preTime = Time.fixedTime;
 			UpdateNCase();
-			LSJ_tools.SoundPlay("Sound/move",false,GameObject.Find("uis"),1);
+			GARLENOR_tools.SoundPlay("Sound/move",false,GameObject.Find("uis"),1);
 			if(!bPlayBack)
 			{
 				bPlayBack = true;
@@ -687,7 +687,7 @@ public class LSJ_GongGaoControl : MonoBehaviour
 			isDownKeyDown = true;
 			preTime = Time.fixedTime;
 			UpdateNCase();
-			LSJ_tools.SoundPlay("Sound/move",false,GameObject.Find("uis"),1);
+			GARLENOR_tools.SoundPlay("Sound/move",false,GameObject.Find("uis"),1);
 			if(!bPlayBack)
 			{
 				bPlayBack = true;

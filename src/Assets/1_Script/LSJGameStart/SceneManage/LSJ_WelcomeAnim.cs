@@ -17,7 +17,7 @@ public class LSJ_WelcomeAnim : MonoBehaviour {
 
 		PlayAnimBG ();
 		if (Application.loadedLevelName.Equals ("LSJ_GonggaoItemScene")
-			|| Application.loadedLevelName.Equals ("LSJ_HaoyouItemScene")
+			|| Application.loadedLevelName.Equals ("GARLENOR_HaoyouItemScene")
 			|| Application.loadedLevelName.Equals ("LSJ_HelpScene")) {
 		} else {
 			PlayAnimLoading ();

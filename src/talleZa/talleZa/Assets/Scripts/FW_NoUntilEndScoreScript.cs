@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Photon;
 using ExitGames.Client.Photon;
 using LitJson;
 
@@ -12,7 +11,7 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 
 	public static float m_fPerExperience = 0.5f;	// the perrcent of the experience
 	public static int m_nPersonLevel = 14;	// the level of the person
-	public static string m_strPersonName = LSJ_tools.userName;	// the name of the person
+	public static string m_strPersonName = GARLENOR_tools.userName;	// the name of the person
 
 	public static int m_nQuestionNum = 3;	// the num of the question you did
 	int nQuestionMaxNum;	// the max num of the question you did
@@ -33,7 +32,7 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 	float fCountTime;
 
 	// record the control object
-	LSJ_ServerControl_All mLSJ_ServerControl_All;
+	GARLENOR_ServerControl_All mLSJ_ServerControl_All;
 
 	// record the begin time of connecting
 	private float connectBeginTime;
@@ -57,17 +56,17 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 		asPPP = this.GetComponents<AudioSource> ();
 
 		// get the head id
-		m_nHeadID = int.Parse (LSJ_tools.userHeadID);
+		m_nHeadID = int.Parse (GARLENOR_tools.userHeadID);
 
 		// set the money of the person
-		LSJ_tools.userMoney = m_nGold.ToString ();
+		GARLENOR_tools.userMoney = m_nGold.ToString ();
 
 		// get the server control object
-		mLSJ_ServerControl_All = LSJ_tools.GetInstance ();
+		mLSJ_ServerControl_All = GARLENOR_tools.GetInstance ();
 
 		// get the http connect
-		www = new WWW (LSJ_tools.allStrWWW + "user.php?action=getAchievement11&packageId=" + FW_ChoiceChildPacketScript.m_strIndexPacketClass + "&userId=" + LSJ_tools.userID + "&value=" + m_nQuestionNum.ToString());
-		Debug.Log(LSJ_tools.allStrWWW + "user.php?action=getAchievement11&packageId=" + FW_ChoiceChildPacketScript.m_strIndexPacketClass + "&userId=" + LSJ_tools.userID + "&value=" + m_nQuestionNum.ToString());
+		www = new WWW (GARLENOR_tools.allStrWWW + "user.php?action=getAchievement11&packageId=" + FW_ChoiceChildPacketScript.m_strIndexPacketClass + "&userId=" + GARLENOR_tools.userID + "&value=" + m_nQuestionNum.ToString());
+		Debug.Log(GARLENOR_tools.allStrWWW + "user.php?action=getAchievement11&packageId=" + FW_ChoiceChildPacketScript.m_strIndexPacketClass + "&userId=" + GARLENOR_tools.userID + "&value=" + m_nQuestionNum.ToString());
 
 		// initial the variable
 		Init ();
@@ -104,7 +103,7 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 		}
 
 		// exist the dialog
-		if (LSJ_tools.boolDialog_Show ()) {
+		if (GARLENOR_tools.boolDialog_Show ()) {
 			nDialogDelay = 10;
 			return;
 		}
@@ -151,14 +150,14 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 						nQuestionMaxNum = m_nQuestionNum;
 						GameObject.Find("new_rec").transform.localScale = new Vector3(2.0f,2.0f,2.0f);
 						
-						www = new WWW(LSJ_tools.allStrWWW + "user.php?action=updateExperience&experience=experience&value=" + ((int)(( FW_NoUntilEndScoreScript.m_nQuestionNum * (FW_NoUntilEndScoreScript.m_nPersonLevel / 10.0f + 0.9f) + 0.5f))).ToString() + "&userId=" + LSJ_tools.userID);
+						www = new WWW(GARLENOR_tools.allStrWWW + "user.php?action=updateExperience&experience=experience&value=" + ((int)(( FW_NoUntilEndScoreScript.m_nQuestionNum * (FW_NoUntilEndScoreScript.m_nPersonLevel / 10.0f + 0.9f) + 0.5f))).ToString() + "&userId=" + GARLENOR_tools.userID);
 						fCountTime = Time.time;
 
 						nCase = 3;
 					}
 					else
 					{
-						www = new WWW(LSJ_tools.allStrWWW + "user.php?action=updateExperience&experience=experience&value=" + ((int)(( FW_NoUntilEndScoreScript.m_nQuestionNum * (FW_NoUntilEndScoreScript.m_nPersonLevel / 10.0f + 0.9f) + 0.5f))).ToString() + "&userId=" + LSJ_tools.userID);
+						www = new WWW(GARLENOR_tools.allStrWWW + "user.php?action=updateExperience&experience=experience&value=" + ((int)(( FW_NoUntilEndScoreScript.m_nQuestionNum * (FW_NoUntilEndScoreScript.m_nPersonLevel / 10.0f + 0.9f) + 0.5f))).ToString() + "&userId=" + GARLENOR_tools.userID);
 						string strAchive = jsonObject["achievement11"][0]["cg"].ToString();
 						Debug.Log(strAchive);
 						nQuestionMaxNum = int.Parse(strAchive.ToString());
@@ -207,12 +206,12 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 			{
 				if(nIdxSelect == 0)
 				{
-					LSJ_tools.nameCurentScene = "FW_LargeInFightUntilScene";
+					GARLENOR_tools.nameCurentScene = "FW_LargeInFightUntilScene";
 					Application.LoadLevel("FW_LargeInFightUntilScene");
 				}
 				else
 				{
-					LSJ_tools.nameCurentScene = "FW_ChoiceChildPacketScene";
+					GARLENOR_tools.nameCurentScene = "FW_ChoiceChildPacketScene";
 					Application.LoadLevel("FW_ChoiceChildPacketScene");
 				}
 			}
@@ -350,7 +349,7 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 				asPPP[4].Play();
 			nCase = 4;
 		} else if (IsUpKey(KeyCode.Escape) == 1) {	// hand back
-			LSJ_tools.nameCurentScene = "FW_ChoiceChildPacketScene";
+			GARLENOR_tools.nameCurentScene = "FW_ChoiceChildPacketScene";
 			Application.LoadLevel("FW_ChoiceChildPacketScene");
 		}
 
@@ -479,40 +478,40 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 	void CalcLevel(int nExperince)
 	{	// calc the level of the person
 		// increase the experience of the person
-		LSJ_tools.ExperienceNum += nExperince;
-		for (int i = 0; i < LSJ_LevelExs.strLevelNeed.Length; ++i) {	// calc the supremum
-			if(LSJ_tools.ExperienceNum < LSJ_LevelExs.strLevelTotal[i])
+		GARLENOR_tools.ExperienceNum += nExperince;
+		for (int i = 0; i < GARLENOR_LevelExs.strLevelNeed.Length; ++i) {	// calc the supremum
+			if(GARLENOR_tools.ExperienceNum < GARLENOR_LevelExs.strLevelTotal[i])
 			{
 				m_nPersonLevel = i;
 				break;
 			}
 		}
 
-		if (LSJ_tools.ExperienceNum >= LSJ_LevelExs.strLevelTotal [LSJ_LevelExs.strLevelNeed.Length - 1]) {
-			m_nPersonLevel = LSJ_LevelExs.strLevelTotal.Length;
+		if (GARLENOR_tools.ExperienceNum >= GARLENOR_LevelExs.strLevelTotal [GARLENOR_LevelExs.strLevelNeed.Length - 1]) {
+			m_nPersonLevel = GARLENOR_LevelExs.strLevelTotal.Length;
 		}
 
 		// the offset of the person level
-		if (m_nPersonLevel < LSJ_LevelExs.strLevelTotal.Length) {
+		if (m_nPersonLevel < GARLENOR_LevelExs.strLevelTotal.Length) {
 			++m_nPersonLevel;
 		} else {
-			m_nPersonLevel = LSJ_LevelExs.strLevelTotal.Length;
+			m_nPersonLevel = GARLENOR_LevelExs.strLevelTotal.Length;
 		}
 
 		// calc the proportation of the current experince
 		if(m_nPersonLevel == 1)
-			m_fPerExperience = LSJ_tools.ExperienceNum * 1.0f / LSJ_LevelExs.strLevelNeed[m_nPersonLevel - 1];
+			m_fPerExperience = GARLENOR_tools.ExperienceNum * 1.0f / GARLENOR_LevelExs.strLevelNeed[m_nPersonLevel - 1];
 		else
-			m_fPerExperience = (LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[m_nPersonLevel - 2]) * 1.0f / LSJ_LevelExs.strLevelNeed[m_nPersonLevel - 1];
+			m_fPerExperience = (GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[m_nPersonLevel - 2]) * 1.0f / GARLENOR_LevelExs.strLevelNeed[m_nPersonLevel - 1];
 
-		if (m_nPersonLevel == LSJ_LevelExs.strLevelTotal.Length) {	// check the experience of person is max or not
-			if((LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[m_nPersonLevel - 2]) * 1.0f / LSJ_LevelExs.strLevelNeed[m_nPersonLevel - 1] > 1.0f)
+		if (m_nPersonLevel == GARLENOR_LevelExs.strLevelTotal.Length) {	// check the experience of person is max or not
+			if((GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[m_nPersonLevel - 2]) * 1.0f / GARLENOR_LevelExs.strLevelNeed[m_nPersonLevel - 1] > 1.0f)
 				m_fPerExperience = 1.0f;
 			else
-				m_fPerExperience = (LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[m_nPersonLevel - 2]) * 1.0f / LSJ_LevelExs.strLevelNeed[m_nPersonLevel - 1];
+				m_fPerExperience = (GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[m_nPersonLevel - 2]) * 1.0f / GARLENOR_LevelExs.strLevelNeed[m_nPersonLevel - 1];
 		}
 
-		Debug.Log (LSJ_tools.ExperienceNum + " " + m_fPerExperience);
+		Debug.Log (GARLENOR_tools.ExperienceNum + " " + m_fPerExperience);
 		// set the level icon and word
 		GameObject tempGameObject = GameObject.Find ("LV_blue");
 		Vector3 tmp_position = tempGameObject.transform.position;

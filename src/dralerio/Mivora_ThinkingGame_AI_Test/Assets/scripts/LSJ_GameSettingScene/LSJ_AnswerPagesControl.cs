@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using LitJson;
 
-public class LSJ_AnswerPagesControl : MonoBehaviour 
+public class GARLENOR_AnswerPagesControl : MonoBehaviour 
 {
     /*     Logic     */
     private int nCase = -7;
@@ -17,7 +17,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
     private int[] nBackKeyCase7 = new int[7];
     private int[] fBackKeyTimer7 = new int[7];  
     private int nIndexLine = 0;
-	private LSJ_ServerControl_All mLSJ_ServerControl_All;
+	private GARLENOR_ServerControl_All mLSJ_ServerControl_All;
 	private bool reConnectSuccess = false;
 	private int connectTimes = 0;
 	private float connectBeginTime = 0.0f;
@@ -64,7 +64,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
     /*     Function     */
     private void SetBallAll_Disable()
     {
-        for (int i = 0; i < LSJ_tools.allLSJ_PacketInfo.Count; i++)
+        for (int i = 0; i < GARLENOR_tools.allGARLENOR_PacketInfo.Count; i++)
         {
             HideGameObject(GameObject.Find("gameItem" + (i + 1)));
             GameObject.Find("gameItem" + (i + 1)).transform.parent = null;
@@ -81,7 +81,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
         if (indexMove == 0)
         {   if(FW_RealMatchScript.strMatchState.Equals("1"))
             nCaseAnJian = 7;            // 从“开始闯关页面进入”，3D文字处于选中状态
-            else if(LSJ_tools.allLSJ_PacketInfo != null && LSJ_tools.allLSJ_PacketInfo.Count>0)
+            else if(GARLENOR_tools.allGARLENOR_PacketInfo != null && GARLENOR_tools.allGARLENOR_PacketInfo.Count>0)
                nCaseAnJian = 8;            // 从“游戏主界面第一个小关”，第一个小关的3D文字处于选中状态
             else
                 nCaseAnJian = 0;            // 初始状态=》公告处于选中状态
@@ -90,7 +90,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
             nCaseAnJian = 7 * (indexMove + 1);      // 初始页号
 
 
-        for (int i = 0; i < LSJ_tools.allLSJ_PacketInfo.Count; i++)
+        for (int i = 0; i < GARLENOR_tools.allGARLENOR_PacketInfo.Count; i++)
         {
             GameObject.Find("gameItem" + (i + 1)).transform.parent = GameObject.Find("gameItems").transform;
             ShowGameObject(GameObject.Find("gameItem" + (i + 1)));
@@ -99,7 +99,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
     }
 	void Start () 
     {
-		Debug.Log (Time.time +"LSJ_tools.nameCurentScene===="+ LSJ_tools.nameCurentScene);	
+		Debug.Log (Time.time +"GARLENOR_tools.nameCurentScene===="+ GARLENOR_tools.nameCurentScene);	
 		InitDatas();
 		canClick_TimeBegin = Time.time;
 	}
@@ -116,14 +116,14 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
         if (mLSJ_ServerControl_All.ServerConnected && (Time.time - fTimeBeginSendmsg21027) > fCountTimeSendmsg21027)
         {
             fTimeBeginSendmsg21027 = Time.time;
-            mLSJ_ServerControl_All.SendMsg(21027, LSJ_tools.userID);
+            mLSJ_ServerControl_All.SendMsg(21027, GARLENOR_tools.userID);
         }
 		/******** 长时间不发送消息 **************/
 		switch (nCase)
 		{ 
 		   case -4:
 		    int i = 0;
-		    for(;i<LSJ_tools.allLSJ_PacketInfo.Count;i++)
+		    for(;i<GARLENOR_tools.allGARLENOR_PacketInfo.Count;i++)
 			    {
 			    if(GameObject.Find("gameItem"+(i +1)) == null)
 			      {
@@ -187,7 +187,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 					break;
 					}
 				}
-				if(i >= LSJ_tools.allLSJ_PacketInfo.Count-1 && GameObject.Find(LSJ_tools.allLSJ_PacketInfo.Count+"0")!=null && GameObject.Find(LSJ_tools.allLSJ_PacketInfo.Count+"1")!=null && GameObject.Find(LSJ_tools.allLSJ_PacketInfo.Count+"2")!=null)
+				if(i >= GARLENOR_tools.allGARLENOR_PacketInfo.Count-1 && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"0")!=null && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"1")!=null && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"2")!=null)
 				{
                 nCase = -5;									// 共房间数+3张图片加载到客户端
                     Debug.Log("==============="+Time.time);
@@ -195,21 +195,21 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 		   break;
            case -3:	if(GameObject.Find(((initIndex+1)+"0")) == null)														// 开始创建解锁小关，正确房锁，完成房锁
             		 {
-            	 	        InitAssets(LSJ_tools.filePath_Down, "/" + LSJ_tools.allLSJ_PacketInfo[initIndex].nameStar0, (initIndex +1), ((initIndex +1)+"0"), -2, 100,new Vector3(0,0,0),0);
+            	 	        InitAssets(GARLENOR_tools.filePath_Down, "/" + GARLENOR_tools.allGARLENOR_PacketInfo[initIndex].nameStar0, (initIndex +1), ((initIndex +1)+"0"), -2, 100,new Vector3(0,0,0),0);
             		    }
             		else
             		  nCase = -2;
             break;
            case -2:	if(GameObject.Find(((initIndex+1)+"1")) == null)																// 开始创建正确锁小关
 						     {
-						        InitAssets(LSJ_tools.filePath_Down, "/" + LSJ_tools.allLSJ_PacketInfo[initIndex].nameStar1, (initIndex +1), ((initIndex +1)+"1"), -1, 100,new Vector3(0,0,0),1);
+						        InitAssets(GARLENOR_tools.filePath_Down, "/" + GARLENOR_tools.allGARLENOR_PacketInfo[initIndex].nameStar1, (initIndex +1), ((initIndex +1)+"1"), -1, 100,new Vector3(0,0,0),1);
 						     }
 						    else
 						       nCase = -1;
 			break;	
 		   case -1:	if(GameObject.Find(((initIndex+1)+"2")) == null)																// 开始创建完成锁小关
 		                {
-			              InitAssets(LSJ_tools.filePath_Down, "/" + LSJ_tools.allLSJ_PacketInfo[initIndex].nameStar2, (initIndex +1), ((initIndex +1)+"2"), -4, 100,new Vector3(0,0,0),2);
+			              InitAssets(GARLENOR_tools.filePath_Down, "/" + GARLENOR_tools.allGARLENOR_PacketInfo[initIndex].nameStar2, (initIndex +1), ((initIndex +1)+"2"), -4, 100,new Vector3(0,0,0),2);
 		                }
 		                else
 		                  nCase = -4;
@@ -237,7 +237,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 			break;
             case 1:
             ShowLevel();
-            GameObject.Find("goldNum").GetComponent<TextMesh>().text = LSJ_tools.userMoney;
+            GameObject.Find("goldNum").GetComponent<TextMesh>().text = GARLENOR_tools.userMoney;
             ShowAllNews();
             break;
 			case 2:
@@ -250,7 +250,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
                            moveToNext();
                        }
                        else
-                        {   if (LSJ_tools.boolDialog_Show())
+                        {   if (GARLENOR_tools.boolDialog_Show())
                               {
                               }
                             else
@@ -264,7 +264,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
                                GameObject.Find("left_blue").renderer.enabled = false;
                             else
                                GameObject.Find("left_blue").renderer.enabled = true;
-                            if (indexMove >= (LSJ_tools.allLSJ_PacketInfo.Count / 7))
+                            if (indexMove >= (GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7))
                                GameObject.Find("right_blue").renderer.enabled = false;
                             else
                                GameObject.Find("right_blue").renderer.enabled = true;
@@ -283,12 +283,12 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 			mLSJ_ServerControl_All.peer.Service();
 		}
 		/******** 两次ESC退出  **************/
-		if (LSJ_tools.boolDialog_Show())
+		if (GARLENOR_tools.boolDialog_Show())
         {
 		}
 		else if (Input.GetKeyUp(KeyCode.Escape) && (Time.time - canClick_TimeBegin) > canClick_TimeCount) 
         {
-			LSJ_tools.SoundPlay ("Sound/click", false, GameObject.Find ("uis"), 1);
+			GARLENOR_tools.SoundPlay ("Sound/click", false, GameObject.Find ("uis"), 1);
 			if (willQuit_Bool == true && (Time.time - willQuit_TimeBegin) < willQuit_TimeCount)
             {
 				UnLoadAllAssets ();
@@ -334,8 +334,8 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
       }
       nIndexLine = 0;
             //Assets
-	  mLSJ_ServerControl_All = LSJ_tools.GetInstance ();
-      if(LSJ_tools.visitorType.Equals("0")&& PlayerPrefs.GetString("willshowweizucetishi","1").Equals("1") && LSJ_tools.userID.Equals(LSJ_tools.userName))
+	  mLSJ_ServerControl_All = GARLENOR_tools.GetInstance ();
+      if(GARLENOR_tools.visitorType.Equals("0")&& PlayerPrefs.GetString("willshowweizucetishi","1").Equals("1") && GARLENOR_tools.userID.Equals(GARLENOR_tools.userName))
       {
         GameObject mGameObject = (GameObject)Instantiate(Resources.Load("weizucetishi"));
         mGameObject.name = "weizucetishi";
@@ -350,43 +350,43 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
           }
       }
       progresspoints = new List<GameObject>();
-      for (int ss = 0; ss < LSJ_tools.allLSJ_PacketInfo.Count / 7 + 1; ss++)
+      for (int ss = 0; ss < GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7 + 1; ss++)
       {
           GameObject mGameObject = (GameObject)Instantiate(Resources.Load("progresspoint"));
           mGameObject.name = "progresspoint" + ss;
-          mGameObject.transform.position = new Vector3(0.7f + 2.2f / (LSJ_tools.allLSJ_PacketInfo.Count / 7 + 1 + 1) * (ss + 1), -3.25f, -0.01f);
+          mGameObject.transform.position = new Vector3(0.7f + 2.2f / (GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7 + 1 + 1) * (ss + 1), -3.25f, -0.01f);
           progresspoints.Add(mGameObject);
       }
       SetprogresspointStatus(indexMove);
 	  willQuit_TimeBegin = Time.time;
 	  GameObject.Find("backnotes").renderer.enabled=false;
-      LSJ_tools.SetAnimFrame_Button(GameObject.Find("head").transform.FindChild("headImg").gameObject, "PersonHead", int.Parse(LSJ_tools.userHeadID));
-      if(LSJ_tools.userName.Length<=7)
-     	 GameObject.Find("head").transform.FindChild("name").GetComponent<TextMesh>().text = LSJ_tools.userName;
+      GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("head").transform.FindChild("headImg").gameObject, "PersonHead", int.Parse(GARLENOR_tools.userHeadID));
+      if(GARLENOR_tools.userName.Length<=7)
+     	 GameObject.Find("head").transform.FindChild("name").GetComponent<TextMesh>().text = GARLENOR_tools.userName;
      	else
-     	GameObject.Find("head").transform.FindChild("name").GetComponent<TextMesh>().text = LSJ_tools.userName.Substring(0,7)+"..";
+     	GameObject.Find("head").transform.FindChild("name").GetComponent<TextMesh>().text = GARLENOR_tools.userName.Substring(0,7)+"..";
       GameObject.Find("LV_blue").transform.localScale = new Vector3(0f,1f,1f);
       GameObject.Find("left_blue").renderer.enabled = false;
       GameObject.Find("right_blue").renderer.enabled = false;
-      LSJ_tools.SoundPlay("Sound/uibgm", true, GameObject.Find("Main Camera"), 0);
+      GARLENOR_tools.SoundPlay("Sound/uibgm", true, GameObject.Find("Main Camera"), 0);
       if (loadingDialogObj == null)
       {	          
           loadingDialogObj = (GameObject)Instantiate(Resources.Load("loading"));
       }
-        GameObject.Find("version").GetComponent<TextMesh>().text = "V" + LSJ_tools.codeVersion;
+        GameObject.Find("version").GetComponent<TextMesh>().text = "V" + GARLENOR_tools.codeVersion;
     }
     /*      SetprogresspointStatus           */
     private void SetprogresspointStatus(int nIndex_point)
     {
-        if (LSJ_tools.allLSJ_PacketInfo.Count > 0)
+        if (GARLENOR_tools.allGARLENOR_PacketInfo.Count > 0)
         {
-            for (int i = 0; i < LSJ_tools.allLSJ_PacketInfo.Count / 7 + 1; i++)
-                LSJ_tools.SetAnimFrame_Button(GameObject.Find("progresspoint" + i), "progresspoint", 1);
-            LSJ_tools.SetAnimFrame_Button(GameObject.Find("progresspoint" + nIndex_point), "progresspoint", 0);
+            for (int i = 0; i < GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7 + 1; i++)
+                GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("progresspoint" + i), "progresspoint", 1);
+            GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("progresspoint" + nIndex_point), "progresspoint", 0);
         }
-        if (LSJ_tools.allLSJ_PacketInfo.Count / 7 + 1 > 1)
+        if (GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7 + 1 > 1)
         {
-            for (int i = 0; i < LSJ_tools.allLSJ_PacketInfo.Count / 7 + 1; i++)
+            for (int i = 0; i < GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7 + 1; i++)
             {
                 GameObject.Find("progresspoint" + i).renderer.enabled = true;
             }
@@ -394,9 +394,9 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
         }
         else
         {
-            if (GameObject.Find("progresspoint" + (LSJ_tools.allLSJ_PacketInfo.Count / 7)) != null)
+            if (GameObject.Find("progresspoint" + (GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7)) != null)
             {
-                GameObject.Find("progresspoint" + (LSJ_tools.allLSJ_PacketInfo.Count / 7)).renderer.enabled = false;
+                GameObject.Find("progresspoint" + (GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7)).renderer.enabled = false;
             }
             GameObject.Find("progress_frame").renderer.enabled = false;
         }
@@ -435,16 +435,16 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 		switch (initCase)
         {
 			case 0:
-            Debug.Log (File.Exists (LSJ_tools.LoadFile (strPath, "kk"))+"========strPath,strName=="+File.Exists(LSJ_tools.LoadFile (strPath,strName)));
-			string strWWWPath =LSJ_tools.LoadFile_WWW (strPath,strName);
+            Debug.Log (File.Exists (GARLENOR_tools.LoadFile (strPath, "kk"))+"========strPath,strName=="+File.Exists(GARLENOR_tools.LoadFile (strPath,strName)));
+			string strWWWPath =GARLENOR_tools.LoadFile_WWW (strPath,strName);
 			mWWW = new WWW(strWWWPath);
 			initWWWs.Add(mWWW);
                 if(index2 ==0)
-                    LSJ_tools.allLSJ_PacketInfo[indexObj-1].wwwLoadIcon0 = mWWW;
+                    GARLENOR_tools.allGARLENOR_PacketInfo[indexObj-1].wwwLoadIcon0 = mWWW;
                 else if(index2 ==1)
-                    LSJ_tools.allLSJ_PacketInfo[indexObj-1].wwwLoadIcon1 = mWWW;
+                    GARLENOR_tools.allGARLENOR_PacketInfo[indexObj-1].wwwLoadIcon1 = mWWW;
                 else
-                    LSJ_tools.allLSJ_PacketInfo[indexObj-1].wwwLoadIcon2 = mWWW;
+                    GARLENOR_tools.allGARLENOR_PacketInfo[indexObj-1].wwwLoadIcon2 = mWWW;
 			initCase = 1;
 			break;
             case 1:
@@ -545,37 +545,37 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
     public static void ShowLevel()
     {
         int nLevel = 0;
-        for (int i = 0; i < LSJ_LevelExs.strLevelNeed.Length; i++)
+        for (int i = 0; i < GARLENOR_LevelExs.strLevelNeed.Length; i++)
         {
-            if (LSJ_tools.ExperienceNum < LSJ_LevelExs.strLevelTotal[i])
+            if (GARLENOR_tools.ExperienceNum < GARLENOR_LevelExs.strLevelTotal[i])
             {
                 nLevel = i;
                 break;
             }
         }
-        if (LSJ_tools.ExperienceNum >= LSJ_LevelExs.strLevelTotal[LSJ_LevelExs.strLevelNeed.Length-1])
+        if (GARLENOR_tools.ExperienceNum >= GARLENOR_LevelExs.strLevelTotal[GARLENOR_LevelExs.strLevelNeed.Length-1])
         {
-            nLevel = LSJ_LevelExs.strLevelTotal.Length;
+            nLevel = GARLENOR_LevelExs.strLevelTotal.Length;
         }
-        if (nLevel < LSJ_LevelExs.strLevelTotal.Length)
+        if (nLevel < GARLENOR_LevelExs.strLevelTotal.Length)
         {
             nLevel += 1;
         }
         else
         {
-            nLevel = LSJ_LevelExs.strLevelTotal.Length;
+            nLevel = GARLENOR_LevelExs.strLevelTotal.Length;
         }
         GameObject.Find("levelNum").GetComponent<TextMesh>().text = nLevel.ToString();
-        Debug.Log(nLevel + "ssssssssssss--==" + LSJ_tools.ExperienceNum + "===========" + (0.75f * (LSJ_tools.ExperienceNum * 1.0f / LSJ_LevelExs.strLevelNeed[nLevel - 1])));
+        Debug.Log(nLevel + "ssssssssssss--==" + GARLENOR_tools.ExperienceNum + "===========" + (0.75f * (GARLENOR_tools.ExperienceNum * 1.0f / GARLENOR_LevelExs.strLevelNeed[nLevel - 1])));
         if (nLevel == 1)
         {
-            GameObject.Find("LV_blue").transform.localScale = new Vector3((LSJ_tools.ExperienceNum * 1.0f / LSJ_LevelExs.strLevelNeed[nLevel - 1])  , 1, 1);   
+            GameObject.Find("LV_blue").transform.localScale = new Vector3((GARLENOR_tools.ExperienceNum * 1.0f / GARLENOR_LevelExs.strLevelNeed[nLevel - 1])  , 1, 1);   
             GameObject.Find("LV_blue").transform.position
-                = new Vector3(-4.0f+ (0.75f * (LSJ_tools.ExperienceNum * 1.0f / LSJ_LevelExs.strLevelNeed[nLevel - 1])),GameObject.Find("LV_blue").transform.position.y, GameObject.Find("LV_blue").transform.position.z);
+                = new Vector3(-4.0f+ (0.75f * (GARLENOR_tools.ExperienceNum * 1.0f / GARLENOR_LevelExs.strLevelNeed[nLevel - 1])),GameObject.Find("LV_blue").transform.position.y, GameObject.Find("LV_blue").transform.position.z);
         }
-        else if (nLevel == LSJ_LevelExs.strLevelTotal.Length)
+        else if (nLevel == GARLENOR_LevelExs.strLevelTotal.Length)
         {
-            if (((LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / LSJ_LevelExs.strLevelNeed[nLevel - 1]) > 1.0f)
+            if (((GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / GARLENOR_LevelExs.strLevelNeed[nLevel - 1]) > 1.0f)
             {
                 GameObject.Find("LV_blue").transform.localScale = new Vector3(1, 1, 1);
                 GameObject.Find("LV_blue").transform.position
@@ -584,17 +584,17 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
             }
             else
             {
-                GameObject.Find("LV_blue").transform.localScale = new Vector3((LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / LSJ_LevelExs.strLevelNeed[nLevel - 1], 1, 1);
+                GameObject.Find("LV_blue").transform.localScale = new Vector3((GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / GARLENOR_LevelExs.strLevelNeed[nLevel - 1], 1, 1);
                 GameObject.Find("LV_blue").transform.position
-                    = new Vector3(-4.0f + (0.75f * ((LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / LSJ_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("LV_blue").transform.position.y, GameObject.Find("LV_blue").transform.position.z);
+                    = new Vector3(-4.0f + (0.75f * ((GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / GARLENOR_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("LV_blue").transform.position.y, GameObject.Find("LV_blue").transform.position.z);
             }
         }
         else
         {
             GameObject.Find("LV_blue").transform.localScale 
-                = new Vector3((LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / LSJ_LevelExs.strLevelNeed[nLevel - 1],1,1); 
+                = new Vector3((GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / GARLENOR_LevelExs.strLevelNeed[nLevel - 1],1,1); 
             GameObject.Find("LV_blue").transform.position
-                    = new Vector3(-4.0f + (0.75f * ((LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / LSJ_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("LV_blue").transform.position.y, GameObject.Find("LV_blue").transform.position.z);
+                    = new Vector3(-4.0f + (0.75f * ((GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2]) * 1.0f / GARLENOR_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("LV_blue").transform.position.y, GameObject.Find("LV_blue").transform.position.z);
         }
     }
 	private void GetAllNew(int nextCase)
@@ -602,7 +602,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 		  switch(nCaseGetAllNew)
             {
 			case 0:
-			wwwGetAllNew = new WWW (LSJ_tools.allStrWWW + "" + LSJ_tools.urlGetAllNew+LSJ_tools.userID);		
+			wwwGetAllNew = new WWW (GARLENOR_tools.allStrWWW + "" + GARLENOR_tools.urlGetAllNew+GARLENOR_tools.userID);		
 			Debug.Log(Time.time+"wwwGetAllNew.url====" + wwwGetAllNew.url);
 			nTimeGetAllNew = Time.fixedTime;
 			nCaseGetAllNew = 1;
@@ -667,7 +667,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
         switch (nCaseGetJiangLiList)
         {
             case 0:
-                wwwGetJiangLiList = new WWW(LSJ_tools.allStrWWW + "" + LSJ_tools.urlGetAchieveList + LSJ_tools.userID);
+                wwwGetJiangLiList = new WWW(GARLENOR_tools.allStrWWW + "" + GARLENOR_tools.urlGetAchieveList + GARLENOR_tools.userID);
                 Debug.Log("wwwGetJiangLiList.url====" + wwwGetJiangLiList.url);
                 nTimeGetJiangLiList = Time.fixedTime;
                 nCaseGetJiangLiList = 1;
@@ -689,57 +689,57 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
                     string strJiangLiList = wwwGetJiangLiList.text;
                     jd_GetJiangLiList = JsonMapper.ToObject<JsonData>(strJiangLiList);
                     Debug.Log("strServerList==" + "GonggaoList====" + strJiangLiList);
-                    LSJ_tools.allJiangLi = new List<LSJ_JiangLiData>();
-                    LSJ_JiangLiData mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi = new List<GARLENOR_JiangLiData>();
+                    GARLENOR_JiangLiData mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "version";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["version"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["version_collect"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
-                    mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "match";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["match"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["match_collect"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
-                    mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "rank";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["rank"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["rank_collect"].ToString();
                     mLSJ_JiangLiData.rank_number = jd_GetJiangLiList["rank_number"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
-                    mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "upgrade";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["upgrade"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["upgrade_collect"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
-                    mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "friend";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["friend"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["friend_collect"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
-                    mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "vs";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["vs"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["vs_collect"].ToString();
                     mLSJ_JiangLiData.vs_number = jd_GetJiangLiList["vs_number"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
-                    mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "vs_win";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["vs_win"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["vs_win_collect"].ToString();
                     mLSJ_JiangLiData.vs_win_number = jd_GetJiangLiList["vs_win_number"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
-                    mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "vs_keep_win";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["vs_keep_win"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["vs_keep_win_collect"].ToString();
                     mLSJ_JiangLiData.vs_keep_win_number = jd_GetJiangLiList["vs_keep_win_number"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
-                    mLSJ_JiangLiData = new LSJ_JiangLiData();
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    mLSJ_JiangLiData = new GARLENOR_JiangLiData();
                     mLSJ_JiangLiData.name = "blood";
                     mLSJ_JiangLiData.compeleteLevel = jd_GetJiangLiList["blood"].ToString();
                     mLSJ_JiangLiData.lingquLevel = jd_GetJiangLiList["blood_collect"].ToString();
                     mLSJ_JiangLiData.blood_number = jd_GetJiangLiList["blood_number"].ToString();
-                    LSJ_tools.allJiangLi.Add(mLSJ_JiangLiData);
+                    GARLENOR_tools.allJiangLi.Add(mLSJ_JiangLiData);
                     nCaseGetJiangLiList = 0;
                     nCase = nextCase;
                 }
@@ -756,9 +756,9 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
     }
     public void ShowFriendItem()
     {
-        for (int i = 0; i < LSJ_tools.allFriendsList.Count; i++)
+        for (int i = 0; i < GARLENOR_tools.allFriendsList.Count; i++)
         {
-            if (LSJ_tools.allFriendsList[i].fIsNew.Equals("1"))
+            if (GARLENOR_tools.allFriendsList[i].fIsNew.Equals("1"))
             {
                 GameObject.Find("item2").transform.FindChild("new!").renderer.enabled = true;
                 break;
@@ -795,7 +795,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
         if(nCaseAnJian == 7)
         {
         	ShowBallStatus1(GameObject.Find("gameItem0"));
-        	for(int i=1;i<=LSJ_tools.allLSJ_PacketInfo.Count;i++)
+        	for(int i=1;i<=GARLENOR_tools.allGARLENOR_PacketInfo.Count;i++)
         	{
         	   if(nCaseAnJian == (i +7))
         	   ShowBallStatus1(GameObject.Find("gameItem"+(nCaseAnJian -7)));
@@ -803,10 +803,10 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
         	   ShowBallStatus0(GameObject.Find("gameItem"+i));
         	}
         }
-        else if(nCaseAnJian >=7 && nCaseAnJian <= (7 +LSJ_tools.allLSJ_PacketInfo.Count))
+        else if(nCaseAnJian >=7 && nCaseAnJian <= (7 +GARLENOR_tools.allGARLENOR_PacketInfo.Count))
         {
         	ShowBallStatus0(GameObject.Find("gameItem0"));
-        	for(int i=1;i<=LSJ_tools.allLSJ_PacketInfo.Count;i++)
+        	for(int i=1;i<=GARLENOR_tools.allGARLENOR_PacketInfo.Count;i++)
         	{
         	   if(nCaseAnJian == (i +7))
         	   ShowBallStatus1(GameObject.Find("gameItem"+(nCaseAnJian -7)));
@@ -817,7 +817,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
         else
         {
         	ShowBallStatus0(GameObject.Find("gameItem0"));
-        	for(int i=1;i<=LSJ_tools.allLSJ_PacketInfo.Count;i++)
+        	for(int i=1;i<=GARLENOR_tools.allGARLENOR_PacketInfo.Count;i++)
         	{
         	  ShowBallStatus0(GameObject.Find("gameItem"+i));
         	}
@@ -930,9 +930,9 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
     }
     private void moveToNext()
     {
-        if (indexMove >= (LSJ_tools.allLSJ_PacketInfo.Count / 7))
+        if (indexMove >= (GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7))
         {
-            indexMove = (LSJ_tools.allLSJ_PacketInfo.Count / 7);
+            indexMove = (GARLENOR_tools.allGARLENOR_PacketInfo.Count / 7);
             nextMoving = false;
         }
         else if (GameObject.Find("gameItems").transform.position.x > (-(indexMove + 1) * 12.7f))
@@ -1013,7 +1013,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 		{
 			objClick = GameObject.Find("gameItem0"); 
 		}
-		else if(nCaseAnJian >= 8 && nCaseAnJian <= (LSJ_tools.allLSJ_PacketInfo.Count + 7))
+		else if(nCaseAnJian >= 8 && nCaseAnJian <= (GARLENOR_tools.allGARLENOR_PacketInfo.Count + 7))
 		{															// 开始游戏panel=》点击“探索”之后是这个	
             objClick = GameObject.Find("gameItem"+(nCaseAnJian-7)); 
 		}
@@ -1024,91 +1024,91 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
         
           int i = 0;
 
-        int backi = LSJ_tools.IsUpBtn (GameObject.Find("notice"), objClick);
+        int backi = GARLENOR_tools.IsUpBtn (GameObject.Find("notice"), objClick);
         i = backi;
         if (backi != 0 && i == 2) 															// 公告到这
         {
             SetBallAll_Disable();
-            LSJ_tools.nameCurentScene = "LSJ_GonggaoItemScene";
+            GARLENOR_tools.nameCurentScene = "LSJ_GonggaoItemScene";
             Application.LoadLevel("LSJ_GonggaoItemScene"); 
         }
-        int backi1 = LSJ_tools.IsUpBtn (GameObject.Find("rank"), objClick);
+        int backi1 = GARLENOR_tools.IsUpBtn (GameObject.Find("rank"), objClick);
         i = backi1;
         if (backi1 != 0 && i == 2)
         {
             SetBallAll_Disable();
             FW_MatchScript.nStarIndex = 1;
-            LSJ_tools.nameCurentScene = "FW_MatchScene";
+            GARLENOR_tools.nameCurentScene = "FW_MatchScene";
             Application.LoadLevel("FW_MatchScene"); 
         }
 
-        int backi2 = LSJ_tools.IsUpBtn (GameObject.Find("friends"), objClick);
+        int backi2 = GARLENOR_tools.IsUpBtn (GameObject.Find("friends"), objClick);
         i = backi2;
         if (backi2 != 0 && i == 2)
         {
             SetBallAll_Disable();
-            LSJ_tools.nameCurentScene = "LSJ_HaoyouItemScene";
-            Application.LoadLevel("LSJ_HaoyouItemScene"); 
+            GARLENOR_tools.nameCurentScene = "GARLENOR_HaoyouItemScene";
+            Application.LoadLevel("GARLENOR_HaoyouItemScene"); 
         }
 
-        int backi3 = LSJ_tools.IsUpBtn (GameObject.Find("help"), objClick);
+        int backi3 = GARLENOR_tools.IsUpBtn (GameObject.Find("help"), objClick);
         i = backi3;
         if (backi3 != 0 && i == 2)
         {
             SetBallAll_Disable();
-            LSJ_tools.nameCurentScene = "LSJ_HelpScene";
+            GARLENOR_tools.nameCurentScene = "LSJ_HelpScene";
             Application.LoadLevel("LSJ_HelpScene"); 
         }
 
-        int backi4 = LSJ_tools.IsUpBtn (GameObject.Find("setting"),objClick);
+        int backi4 = GARLENOR_tools.IsUpBtn (GameObject.Find("setting"),objClick);
         i = backi4;
         if (backi4 != 0 && i == 2)
         {
             SetBallAll_Disable();
-            LSJ_tools.nameCurentScene = "FW_SettingScene";
+            GARLENOR_tools.nameCurentScene = "FW_SettingScene";
             Application.LoadLevel("FW_SettingScene"); 
         }
-        int backi5 = LSJ_tools.IsUpBtn (GameObject.Find("present"), objClick);
+        int backi5 = GARLENOR_tools.IsUpBtn (GameObject.Find("present"), objClick);
         i = backi5;
         if (backi5 != 0 && i == 2)
         {
             SetBallAll_Disable();
-            LSJ_tools.nameCurentScene = "LSJ_JiangLiScene";
+            GARLENOR_tools.nameCurentScene = "LSJ_JiangLiScene";
             Application.LoadLevel("LSJ_JiangLiScene"); 
         }
-        int backi6 = LSJ_tools.IsUpBtn(GameObject.Find("shop"), objClick);
+        int backi6 = GARLENOR_tools.IsUpBtn(GameObject.Find("shop"), objClick);
         i = backi6;
         if (backi6 != 0 && i == 2)
         {
             SetBallAll_Disable();
-            LSJ_tools.nameCurentScene = "FW_ShopScene";
+            GARLENOR_tools.nameCurentScene = "FW_ShopScene";
             Application.LoadLevel("FW_ShopScene");
         }
-        int backi7 = LSJ_tools.IsUpBtn (GameObject.Find("gameItem0"), objClick);
+        int backi7 = GARLENOR_tools.IsUpBtn (GameObject.Find("gameItem0"), objClick);
         i = backi7;
         if (backi7 != 0 && i == 2)
         {
             SetBallAll_Disable();
             FW_MatchScript.nStarIndex = 0;
-            LSJ_tools.nameCurentScene = "FW_RealMatchScene";
+            GARLENOR_tools.nameCurentScene = "FW_RealMatchScene";
             Application.LoadLevel("FW_RealMatchScene");
             return;
         }
 
-        for(int ai=0;ai<LSJ_tools.allLSJ_PacketInfo.Count;ai++)
+        for(int ai=0;ai<GARLENOR_tools.allGARLENOR_PacketInfo.Count;ai++)
         {
-          int backiii = LSJ_tools.IsUpBtn (GameObject.Find("gameItem"+(ai+1)), objClick);
+          int backiii = GARLENOR_tools.IsUpBtn (GameObject.Find("gameItem"+(ai+1)), objClick);
           i = backiii;
           if (backiii != 0 && i == 2)
           {
               SetBallAll_Disable();
-              FW_ChoiceChildPacketScript.m_stringPacketType = LSJ_tools.allLSJ_PacketInfo[ai].package;
-              FW_ChoiceChildPacketScript.m_strPacketName = LSJ_tools.allLSJ_PacketInfo[ai].name;
-              FW_ChoiceChildPacketScript.m_strIndexPacketClass = LSJ_tools.allLSJ_PacketInfo[ai].id;
+              FW_ChoiceChildPacketScript.m_stringPacketType = GARLENOR_tools.allGARLENOR_PacketInfo[ai].package;
+              FW_ChoiceChildPacketScript.m_strPacketName = GARLENOR_tools.allGARLENOR_PacketInfo[ai].name;
+              FW_ChoiceChildPacketScript.m_strIndexPacketClass = GARLENOR_tools.allGARLENOR_PacketInfo[ai].id;
               FW_ChoiceChildPacketScript.m_nIdxPacketInfo = ai;
               Debug.Log("FW_ChoiceChildPacketScript.m_strPacketName==="+FW_ChoiceChildPacketScript.m_strPacketName);
               UnLoadAllAssets();
-              LSJ_tools.nameCurentScene = "FW_ChoiceChildPacketScene";
+              GARLENOR_tools.nameCurentScene = "FW_ChoiceChildPacketScene";
               Application.LoadLevel("FW_ChoiceChildPacketScene");
               return;
           }
@@ -1124,7 +1124,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
      
         if (nGameIndex == 0)
         {
-            if (nCaseAnJian < 0 || nCaseAnJian > (LSJ_tools.allLSJ_PacketInfo.Count +7))
+            if (nCaseAnJian < 0 || nCaseAnJian > (GARLENOR_tools.allGARLENOR_PacketInfo.Count +7))
                 {
                 nCaseAnJian = 0;
                 UpdateCursorPosition();
@@ -1150,7 +1150,7 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
                     if (nCaseAnJian >= 7 * 2)
                     {	nCaseAnJian = nCaseAnJian - 4;
                    		backMoving = true;
-						LSJ_tools.SoundPlay ("Sound/page", false, GameObject.Find ("uis"), 1);
+						GARLENOR_tools.SoundPlay ("Sound/page", false, GameObject.Find ("uis"), 1);
                     }
                     else
                     {
@@ -1166,9 +1166,9 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 				}
             }
 			if (nCaseAnJian >= 0 && nCaseAnJian <=6)
-					LSJ_tools.SoundPlay ("Sound/choice1", false, GameObject.Find ("uis"), 1);
+					GARLENOR_tools.SoundPlay ("Sound/choice1", false, GameObject.Find ("uis"), 1);
 			else
-					LSJ_tools.SoundPlay ("Sound/choice2", false, GameObject.Find ("uis"), 1);
+					GARLENOR_tools.SoundPlay ("Sound/choice2", false, GameObject.Find ("uis"), 1);
               Debug.Log("1111111111nCaseAnJian=="+nCaseAnJian);
             UpdateCursorPosition();
         }
@@ -1189,9 +1189,9 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
                 }
             }
 			if (nCaseAnJian >= 0 && nCaseAnJian <=6)
-					LSJ_tools.SoundPlay ("Sound/choice1", false, GameObject.Find ("uis"), 1);
+					GARLENOR_tools.SoundPlay ("Sound/choice1", false, GameObject.Find ("uis"), 1);
 			else
-					LSJ_tools.SoundPlay ("Sound/choice2", false, GameObject.Find ("uis"), 1);
+					GARLENOR_tools.SoundPlay ("Sound/choice2", false, GameObject.Find ("uis"), 1);
                UpdateCursorPosition();
         }
         if (isRightKeyDown)
@@ -1205,18 +1205,18 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
                 {
                     nCaseAnJian = nCaseAnJian + 1;
                 }
-				else if(nCaseAnJian == (LSJ_tools.allLSJ_PacketInfo.Count+7))							// done (12)
+				else if(nCaseAnJian == (GARLENOR_tools.allGARLENOR_PacketInfo.Count+7))							// done (12)
 				{
 				}
 				else if(nCaseAnJian%7 == 3 || nCaseAnJian%7 == 6)
 				{											
-					if(LSJ_tools.allLSJ_PacketInfo.Count+7 > 13)
+					if(GARLENOR_tools.allGARLENOR_PacketInfo.Count+7 > 13)
 					{
-						if(nCaseAnJian/7 < ((LSJ_tools.allLSJ_PacketInfo.Count+7)/7))                   // done (5/12)
+						if(nCaseAnJian/7 < ((GARLENOR_tools.allGARLENOR_PacketInfo.Count+7)/7))                   // done (5/12)
 						{
 							nCaseAnJian = (nCaseAnJian/7+1)*7;
 				         	nextMoving = true;
-							LSJ_tools.SoundPlay ("Sound/page", false, GameObject.Find ("uis"), 1);
+							GARLENOR_tools.SoundPlay ("Sound/page", false, GameObject.Find ("uis"), 1);
 						}
 						else                                                                                // done (9/10/11)
 						{		
@@ -1232,9 +1232,9 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
 				}
             }
             if (nCaseAnJian >= 0 && nCaseAnJian <= 6)
-                LSJ_tools.SoundPlay("Sound/choice1", false, GameObject.Find("uis"), 1);
+                GARLENOR_tools.SoundPlay("Sound/choice1", false, GameObject.Find("uis"), 1);
             else
-                LSJ_tools.SoundPlay("Sound/choice2", false, GameObject.Find("uis"), 1);
+                GARLENOR_tools.SoundPlay("Sound/choice2", false, GameObject.Find("uis"), 1);
             UpdateCursorPosition();
         }
         if (isDownKeyDown)
@@ -1250,9 +1250,9 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
                     if (nCaseAnJian % 7 == 0)																// 2：Permission
                     {
                     }
-                    else if(nCaseAnJian +3 >(LSJ_tools.allLSJ_PacketInfo.Count+7))												//overlimit
+                    else if(nCaseAnJian +3 >(GARLENOR_tools.allGARLENOR_PacketInfo.Count+7))												//overlimit
                     {
-                    	if((LSJ_tools.allLSJ_PacketInfo.Count+7)%7 >= 4 && (LSJ_tools.allLSJ_PacketInfo.Count+7)%7 <= 6 && nCaseAnJian%7 >= 1 && nCaseAnJian%7<=3)
+                    	if((GARLENOR_tools.allGARLENOR_PacketInfo.Count+7)%7 >= 4 && (GARLENOR_tools.allGARLENOR_PacketInfo.Count+7)%7 <= 6 && nCaseAnJian%7 >= 1 && nCaseAnJian%7<=3)
                     {																					// first clip
 
                             nCaseAnJian = (nCaseAnJian / 7) * 7 + 4;
@@ -1267,9 +1267,9 @@ public class LSJ_AnswerPagesControl : MonoBehaviour
                 }
             }
 			if (nCaseAnJian >= 0 && nCaseAnJian <=6)
-					LSJ_tools.SoundPlay ("Sound/choice1", false, GameObject.Find ("uis"), 1);
+					GARLENOR_tools.SoundPlay ("Sound/choice1", false, GameObject.Find ("uis"), 1);
 			else
-					LSJ_tools.SoundPlay ("Sound/choice2", false, GameObject.Find ("uis"), 1);
+					GARLENOR_tools.SoundPlay ("Sound/choice2", false, GameObject.Find ("uis"), 1);
             UpdateCursorPosition();
         }
     }

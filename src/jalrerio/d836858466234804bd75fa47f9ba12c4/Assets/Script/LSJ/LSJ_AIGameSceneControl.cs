@@ -3,7 +3,7 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 
-public class LSJ_AIGameSceneControl : MonoBehaviour
+public class GARLENOR_AIGameSceneControl : MonoBehaviour
 {
     public GameObject failedDialogObj;
 
@@ -31,7 +31,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
     public string strSoundTitle = string.Empty;
     private List<GameObject> showAnswerObjs;
 
-    private LSJ_ServerControl_All mLSJ_ServerControl_All;
+    private GARLENOR_ServerControl_All mLSJ_ServerControl_All;
 
     public bool get61106 = false;
     private float fCountTime_Get61106 = 0.1f;
@@ -127,22 +127,22 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
         {
             if (mLSJ_ServerControl_All.statusPre == 0)
             {
-                GameObject.Find("test1").GetComponent<TextMesh>().text = "0===time====" + (Time.time - mLSJ_ServerControl_All.beginTimePre) + "====true====" + mLSJ_ServerControl_All.ServerConnected + "==actor==" + LSJ_tools.ActorNr;
+                GameObject.Find("test1").GetComponent<TextMesh>().text = "0===time====" + (Time.time - mLSJ_ServerControl_All.beginTimePre) + "====true====" + mLSJ_ServerControl_All.ServerConnected + "==actor==" + GARLENOR_tools.ActorNr;
             }
             else if (mLSJ_ServerControl_All.statusPre == 1)
             {
-                GameObject.Find("test1").GetComponent<TextMesh>().text = "1===time====" + (Time.time - mLSJ_ServerControl_All.beginTimePre) + "==" + mLSJ_ServerControl_All.msgStrPre + "====true====" + mLSJ_ServerControl_All.ServerConnected + "==actor==" + LSJ_tools.ActorNr;
+                GameObject.Find("test1").GetComponent<TextMesh>().text = "1===time====" + (Time.time - mLSJ_ServerControl_All.beginTimePre) + "==" + mLSJ_ServerControl_All.msgStrPre + "====true====" + mLSJ_ServerControl_All.ServerConnected + "==actor==" + GARLENOR_tools.ActorNr;
             }
             else
             {
-                GameObject.Find("test1").GetComponent<TextMesh>().text = "-1===time====" + (Time.time - mLSJ_ServerControl_All.beginTimePre) + "====true====" + mLSJ_ServerControl_All.ServerConnected + "==actor==" + LSJ_tools.ActorNr;
+                GameObject.Find("test1").GetComponent<TextMesh>().text = "-1===time====" + (Time.time - mLSJ_ServerControl_All.beginTimePre) + "====true====" + mLSJ_ServerControl_All.ServerConnected + "==actor==" + GARLENOR_tools.ActorNr;
             }
         }
 
         if (isFirstInit)
         {
             //初始化服务器通讯类
-            mLSJ_ServerControl_All = LSJ_tools.GetInstance();
+            mLSJ_ServerControl_All = GARLENOR_tools.GetInstance();
             connectBeginTime = Time.time;
             InitDatas();
             isFirstInit = false;
@@ -157,7 +157,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
         //计算本轮游戏时间
         if (isAnswering)
         {
-            LSJ_tools.datizongshijian_self += Time.deltaTime;
+            GARLENOR_tools.datizongshijian_self += Time.deltaTime;
         }
 
         //播放道具动画（展示用户使用道具效果）
@@ -331,7 +331,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
                 }
                 else
                 {
-                    if (!LSJ_tools.boolDialog_Show())
+                    if (!GARLENOR_tools.boolDialog_Show())
                     {
                         //检测结果
                         CheckAllClick();
@@ -404,7 +404,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
                             }
                         }
                         Debug.Log("case3333333333322222222222222ssssssss");
-                        if (str61106.Substring(0, 32).Equals(LSJ_tools.userID))
+                        if (str61106.Substring(0, 32).Equals(GARLENOR_tools.userID))
                         {
                             isSelfAnswer = false;
                             //主题消息后，进入提交选择的状态
@@ -434,19 +434,19 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
                 }
                 if (isGameOver && (Time.time - fTime_isGameOver > fCountTime_isGameOver))
                 {
-                    if (LSJ_tools.isAI)
+                    if (GARLENOR_tools.isAI)
                     {
                         mLSJ_ServerControl_All.SendMsg(21107);
                     }
 
-                    LSJ_tools.selfRightNum = LSJ_tools.datishuliang - (3 - int.Parse(LSJ_tools.userLife));
-                    LSJ_tools.selfWrongNum = 3 - int.Parse(LSJ_tools.userLife);
+                    GARLENOR_tools.selfRightNum = GARLENOR_tools.datishuliang - (3 - int.Parse(GARLENOR_tools.userLife));
+                    GARLENOR_tools.selfWrongNum = 3 - int.Parse(GARLENOR_tools.userLife);
 
-                    LSJ_tools.otherRightNum = LSJ_tools.datishuliang_AllPeople - LSJ_tools.datishuliang - (3 - int.Parse(LSJ_tools.matchUserLife));
-                    LSJ_tools.otherWrongNum = 3 - int.Parse(LSJ_tools.matchUserLife);
+                    GARLENOR_tools.otherRightNum = GARLENOR_tools.datishuliang_AllPeople - GARLENOR_tools.datishuliang - (3 - int.Parse(GARLENOR_tools.matchUserLife));
+                    GARLENOR_tools.otherWrongNum = 3 - int.Parse(GARLENOR_tools.matchUserLife);
 
-                    LSJ_tools.nameCurentScene = "LSJ_TongJiScene";
-                    Application.LoadLevel("LSJ_TongJiScene");
+                    GARLENOR_tools.nameCurentScene = "GARLENOR_TongJiScene";
+                    Application.LoadLevel("GARLENOR_TongJiScene");
                 }
                 break;
             //题干移入
@@ -502,15 +502,15 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
                     isWillSend21013 = true;
 
                     int rand = Random.Range(0, 100);
-                    if (LSJ_tools.rightNum == 100)
+                    if (GARLENOR_tools.rightNum == 100)
                     {
                         resultCode = 0;
                     }
-                    else if (LSJ_tools.rightNum == 0)
+                    else if (GARLENOR_tools.rightNum == 0)
                     {
                         resultCode = 1;
                     }
-                    else if (rand < LSJ_tools.rightNum)
+                    else if (rand < GARLENOR_tools.rightNum)
                     {
 
                         resultCode = 0;
@@ -566,11 +566,11 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
 
                 if (isSelfAnswer)
                 {
-                    PlayAnim(GameObject.Find("lifeItem0" + LSJ_tools.userLife), 18);
+                    PlayAnim(GameObject.Find("lifeItem0" + GARLENOR_tools.userLife), 18);
                 }
                 else
                 {
-                    PlayAnim(GameObject.Find("lifeItem1" + LSJ_tools.matchUserLife), 18);
+                    PlayAnim(GameObject.Find("lifeItem1" + GARLENOR_tools.matchUserLife), 18);
                 }
                 Debug.Log("10100101010");
                 ErroeEffect();
@@ -592,13 +592,13 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             if ((Time.time - mLSJ_ServerControl_All.beginTimePre) > mLSJ_ServerControl_All.countTimePre && mLSJ_ServerControl_All.statusPre == 0)
             {
                 mLSJ_ServerControl_All.statusPre = -1;
-                mLSJ_ServerControl_All = LSJ_tools.GetInstance();
+                mLSJ_ServerControl_All = GARLENOR_tools.GetInstance();
                 mLSJ_ServerControl_All.peer.Disconnect();
                 mLSJ_ServerControl_All = null;
-                mLSJ_ServerControl_All = LSJ_tools.GetInstance();
+                mLSJ_ServerControl_All = GARLENOR_tools.GetInstance();
             }
 
-            if (((Time.time - mLSJ_ServerControl_All.beginTimePre)) > mLSJ_ServerControl_All.countTimePre2 && mLSJ_ServerControl_All.ServerConnected && LSJ_tools.ActorNr != -10 && mLSJ_ServerControl_All.statusPre != 1)
+            if (((Time.time - mLSJ_ServerControl_All.beginTimePre)) > mLSJ_ServerControl_All.countTimePre2 && mLSJ_ServerControl_All.ServerConnected && GARLENOR_tools.ActorNr != -10 && mLSJ_ServerControl_All.statusPre != 1)
             {
                 mLSJ_ServerControl_All.SendMsg(mLSJ_ServerControl_All.msgIDPre, mLSJ_ServerControl_All.msgStrPre);
             }
@@ -609,7 +609,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
     {
         FW_LargeScript.nIndex = -2;
 
-        if (LSJ_tools.userID.Equals(LSJ_tools.firstAnswerUserID))
+        if (GARLENOR_tools.userID.Equals(GARLENOR_tools.firstAnswerUserID))
         {
             isSelfAnswer = true;
         }
@@ -632,40 +632,40 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
         GameObject.Find("daoju0").renderer.enabled = false;
         GameObject.Find("daoju1").renderer.enabled = false;
 
-        LSJ_tools.datishuliang_AllPeople = 0;
-        LSJ_tools.datishuliang = 0;
-        LSJ_tools.datizongshijian_self = 0;
+        GARLENOR_tools.datishuliang_AllPeople = 0;
+        GARLENOR_tools.datishuliang = 0;
+        GARLENOR_tools.datizongshijian_self = 0;
 
-        LSJ_tools.shiyongdaojuNum_self = 0;
+        GARLENOR_tools.shiyongdaojuNum_self = 0;
 
-        LSJ_tools.SetAnimFrame_Button(GameObject.Find("item_rest_0"), "lsj/gamedaojunum", 3 - LSJ_tools.shiyongdaojuNum_self);
+        GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("item_rest_0"), "lsj/gamedaojunum", 3 - GARLENOR_tools.shiyongdaojuNum_self);
 
         HideGameObject(GameObject.Find("item_rest"));
 
         SetClockUIs();
 
         //初始化自己名字、金币
-        if (LSJ_tools.userName.Length > 7)
+        if (GARLENOR_tools.userName.Length > 7)
         {
-            GameObject.Find("1p_name").GetComponent<TextMesh>().text = LSJ_tools.userName.Substring(0, 7) + "..";
+            GameObject.Find("1p_name").GetComponent<TextMesh>().text = GARLENOR_tools.userName.Substring(0, 7) + "..";
         }
         else
         {
-            GameObject.Find("1p_name").GetComponent<TextMesh>().text = LSJ_tools.userName;
+            GameObject.Find("1p_name").GetComponent<TextMesh>().text = GARLENOR_tools.userName;
         }
 
         //初始化对手名字
-        if (LSJ_tools.matchUserName.Length > 7)
+        if (GARLENOR_tools.matchUserName.Length > 7)
         {
-            GameObject.Find("2p_name").GetComponent<TextMesh>().text = LSJ_tools.matchUserName.Substring(0, 7) + "..";
+            GameObject.Find("2p_name").GetComponent<TextMesh>().text = GARLENOR_tools.matchUserName.Substring(0, 7) + "..";
         }
         else
         {
-            GameObject.Find("2p_name").GetComponent<TextMesh>().text = LSJ_tools.matchUserName;
+            GameObject.Find("2p_name").GetComponent<TextMesh>().text = GARLENOR_tools.matchUserName;
         }
-        GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text = LSJ_tools.userMoney;
+        GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text = GARLENOR_tools.userMoney;
 
-        if (LSJ_tools.questionNormal.Equals("music"))
+        if (GARLENOR_tools.questionNormal.Equals("music"))
         {
             GameObject.Find("BG").GetComponent<AudioSource>().Stop();
         }
@@ -676,11 +676,11 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
         ShowLevel();
         ShowLevel_MatchUser();
 
-        LSJ_tools.SetAnimFrame_Button(GameObject.Find("head0").transform.FindChild("headImg").gameObject, "PersonHead", int.Parse(LSJ_tools.userHeadID));
-        LSJ_tools.SetAnimFrame_Button(GameObject.Find("head1").transform.FindChild("headImg").gameObject, "PersonHead", int.Parse(LSJ_tools.matchUserHeadID));
+        GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("head0").transform.FindChild("headImg").gameObject, "PersonHead", int.Parse(GARLENOR_tools.userHeadID));
+        GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("head1").transform.FindChild("headImg").gameObject, "PersonHead", int.Parse(GARLENOR_tools.matchUserHeadID));
 
         //添加背景音乐
-        LSJ_tools.SoundPlay("Sound/gamebgm", true, GameObject.Find("Main Camera"), 0);
+        GARLENOR_tools.SoundPlay("Sound/gamebgm", true, GameObject.Find("Main Camera"), 0);
     }
 
     //隐藏所有显示的物体
@@ -757,112 +757,112 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
     void ShowLevel()
     {
         int nLevel = 0;
-        for (int i = 0; i < LSJ_LevelExs.strLevelNeed.Length; i++)
+        for (int i = 0; i < GARLENOR_LevelExs.strLevelNeed.Length; i++)
         {
-            if (LSJ_tools.ExperienceNum < LSJ_LevelExs.strLevelTotal[i])
+            if (GARLENOR_tools.ExperienceNum < GARLENOR_LevelExs.strLevelTotal[i])
             {
                 nLevel = i;
                 break;
             }
         }
 
-        if (LSJ_tools.ExperienceNum >= LSJ_LevelExs.strLevelTotal[LSJ_LevelExs.strLevelNeed.Length - 1])
+        if (GARLENOR_tools.ExperienceNum >= GARLENOR_LevelExs.strLevelTotal[GARLENOR_LevelExs.strLevelNeed.Length - 1])
         {
-            nLevel = LSJ_LevelExs.strLevelTotal.Length;
+            nLevel = GARLENOR_LevelExs.strLevelTotal.Length;
         }
 
-        if (nLevel < LSJ_LevelExs.strLevelTotal.Length)
+        if (nLevel < GARLENOR_LevelExs.strLevelTotal.Length)
         {
             nLevel += 1;
         }
         else
         {
-            nLevel = LSJ_LevelExs.strLevelTotal.Length;
+            nLevel = GARLENOR_LevelExs.strLevelTotal.Length;
         }
 
 
         GameObject.Find("head0").transform.FindChild("levelNum").GetComponent<TextMesh>().text = nLevel.ToString();
-        Debug.Log(nLevel + "ssssssssssss--==" + LSJ_tools.ExperienceNum + "===========" + 0.75f * (((float)LSJ_tools.ExperienceNum) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1])));
+        Debug.Log(nLevel + "ssssssssssss--==" + GARLENOR_tools.ExperienceNum + "===========" + 0.75f * (((float)GARLENOR_tools.ExperienceNum) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1])));
 
         if (nLevel == 1)
         {
-            GameObject.Find("head0").transform.FindChild("LV_blue").transform.localScale = new Vector3(LSJ_tools.ExperienceNum / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
+            GameObject.Find("head0").transform.FindChild("LV_blue").transform.localScale = new Vector3(GARLENOR_tools.ExperienceNum / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
             //等级头像位置
-            GameObject.Find("head0").transform.FindChild("LV_blue").transform.position = new Vector3(-4.25f + 0.75f * ((float)LSJ_tools.ExperienceNum / (float)LSJ_LevelExs.strLevelNeed[nLevel - 1]), GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.z);
+            GameObject.Find("head0").transform.FindChild("LV_blue").transform.position = new Vector3(-4.25f + 0.75f * ((float)GARLENOR_tools.ExperienceNum / (float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]), GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.z);
         }
-        else if (nLevel == LSJ_LevelExs.strLevelTotal.Length)
+        else if (nLevel == GARLENOR_LevelExs.strLevelTotal.Length)
         {
-            if (((float)(LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1]) > 1)
+            if (((float)(GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]) > 1)
             {
                 GameObject.Find("head0").transform.FindChild("LV_blue").transform.localScale = new Vector3(1, 1, 1);
                 GameObject.Find("head0").transform.FindChild("LV_blue").transform.position = new Vector3(-3.5f, GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.z);
             }
             else
             {
-                GameObject.Find("head0").transform.FindChild("LV_blue").transform.localScale = new Vector3(((float)(LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
-                GameObject.Find("LV_blue").transform.position = new Vector3(-4.25f + 0.75f * (((float)(LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.z);
+                GameObject.Find("head0").transform.FindChild("LV_blue").transform.localScale = new Vector3(((float)(GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
+                GameObject.Find("LV_blue").transform.position = new Vector3(-4.25f + 0.75f * (((float)(GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.z);
             }
         }
         else
         {
-            GameObject.Find("head0").transform.FindChild("LV_blue").transform.localScale = new Vector3(((float)(LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
-            GameObject.Find("head0").transform.FindChild("LV_blue").transform.position = new Vector3(-4.25f + 0.75f * (((float)(LSJ_tools.ExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.z);
+            GameObject.Find("head0").transform.FindChild("LV_blue").transform.localScale = new Vector3(((float)(GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
+            GameObject.Find("head0").transform.FindChild("LV_blue").transform.position = new Vector3(-4.25f + 0.75f * (((float)(GARLENOR_tools.ExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head0").transform.FindChild("LV_blue").transform.position.z);
         }
     }
 
     void ShowLevel_MatchUser()
     {
         int nLevel = 0;
-        for (int i = 0; i < LSJ_LevelExs.strLevelNeed.Length; i++)
+        for (int i = 0; i < GARLENOR_LevelExs.strLevelNeed.Length; i++)
         {
-            if (LSJ_tools.matchUserExperienceNum < LSJ_LevelExs.strLevelTotal[i])
+            if (GARLENOR_tools.matchUserExperienceNum < GARLENOR_LevelExs.strLevelTotal[i])
             {
                 nLevel = i;
                 break;
             }
         }
 
-        if (LSJ_tools.matchUserExperienceNum >= LSJ_LevelExs.strLevelTotal[LSJ_LevelExs.strLevelNeed.Length - 1])
+        if (GARLENOR_tools.matchUserExperienceNum >= GARLENOR_LevelExs.strLevelTotal[GARLENOR_LevelExs.strLevelNeed.Length - 1])
         {
-            nLevel = LSJ_LevelExs.strLevelTotal.Length;
+            nLevel = GARLENOR_LevelExs.strLevelTotal.Length;
         }
 
-        if (nLevel < LSJ_LevelExs.strLevelTotal.Length)
+        if (nLevel < GARLENOR_LevelExs.strLevelTotal.Length)
         {
             nLevel += 1;
         }
         else
         {
-            nLevel = LSJ_LevelExs.strLevelTotal.Length;
+            nLevel = GARLENOR_LevelExs.strLevelTotal.Length;
         }
 
         //显示对方达到的等级
         GameObject.Find("head1").transform.FindChild("levelNum").GetComponent<TextMesh>().text = nLevel.ToString();
-        Debug.Log(nLevel + "ssssssssssss--==" + LSJ_tools.matchUserExperienceNum + "===========" + 0.75f * (((float)LSJ_tools.matchUserExperienceNum) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1])));
+        Debug.Log(nLevel + "ssssssssssss--==" + GARLENOR_tools.matchUserExperienceNum + "===========" + 0.75f * (((float)GARLENOR_tools.matchUserExperienceNum) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1])));
 
         //显示对方经验的位置
         if (nLevel == 1)
         {
-            GameObject.Find("head1").transform.FindChild("LV_blue").transform.localScale = new Vector3(LSJ_tools.matchUserExperienceNum / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
-            GameObject.Find("head1").transform.FindChild("LV_blue").transform.position = new Vector3(2.92f + 0.75f * ((float)LSJ_tools.matchUserExperienceNum / (float)LSJ_LevelExs.strLevelNeed[nLevel - 1]), GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.z);
+            GameObject.Find("head1").transform.FindChild("LV_blue").transform.localScale = new Vector3(GARLENOR_tools.matchUserExperienceNum / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
+            GameObject.Find("head1").transform.FindChild("LV_blue").transform.position = new Vector3(2.92f + 0.75f * ((float)GARLENOR_tools.matchUserExperienceNum / (float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]), GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.z);
         }
-        else if (nLevel == LSJ_LevelExs.strLevelTotal.Length)
+        else if (nLevel == GARLENOR_LevelExs.strLevelTotal.Length)
         {
-            if (((float)(LSJ_tools.matchUserExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1]) > 1)
+            if (((float)(GARLENOR_tools.matchUserExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]) > 1)
             {
                 GameObject.Find("head1").transform.FindChild("LV_blue").transform.localScale = new Vector3(1, 1, 1);
                 GameObject.Find("head1").transform.FindChild("LV_blue").transform.position = new Vector3(3.67f, GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.z);
             }
             else
             {
-                GameObject.Find("head1").transform.FindChild("LV_blue").transform.localScale = new Vector3(((float)(LSJ_tools.matchUserExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
-                GameObject.Find("head1").transform.FindChild("LV_blue").transform.position = new Vector3(2.92f + 0.75f * (((float)(LSJ_tools.matchUserExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.z);
+                GameObject.Find("head1").transform.FindChild("LV_blue").transform.localScale = new Vector3(((float)(GARLENOR_tools.matchUserExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
+                GameObject.Find("head1").transform.FindChild("LV_blue").transform.position = new Vector3(2.92f + 0.75f * (((float)(GARLENOR_tools.matchUserExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.z);
             }
         }
         else
         {
-            GameObject.Find("head1").transform.FindChild("LV_blue").transform.localScale = new Vector3(((float)(LSJ_tools.matchUserExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
-            GameObject.Find("head1").transform.FindChild("LV_blue").transform.position = new Vector3(2.92f + 0.75f * (((float)(LSJ_tools.matchUserExperienceNum - LSJ_LevelExs.strLevelTotal[nLevel - 2])) / ((float)LSJ_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.z);
+            GameObject.Find("head1").transform.FindChild("LV_blue").transform.localScale = new Vector3(((float)(GARLENOR_tools.matchUserExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1]), 1, 1);
+            GameObject.Find("head1").transform.FindChild("LV_blue").transform.position = new Vector3(2.92f + 0.75f * (((float)(GARLENOR_tools.matchUserExperienceNum - GARLENOR_LevelExs.strLevelTotal[nLevel - 2])) / ((float)GARLENOR_LevelExs.strLevelNeed[nLevel - 1])), GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.y, GameObject.Find("head1").transform.FindChild("LV_blue").transform.position.z);
         }
     }
 
@@ -1225,7 +1225,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             }
             int num01 = int.Parse(GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text);
             num01 -= 10;
-            LSJ_tools.userMoney = (int.Parse(LSJ_tools.userMoney) - 10).ToString();
+            GARLENOR_tools.userMoney = (int.Parse(GARLENOR_tools.userMoney) - 10).ToString();
             GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text = num01.ToString();
 
             //取一个随机的选项
@@ -1253,7 +1253,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             }
 
 
-            LSJ_tools.SoundPlay("Sound/eraser", false, GameObject.Find("uis"), 1);
+            GARLENOR_tools.SoundPlay("Sound/eraser", false, GameObject.Find("uis"), 1);
         }
         else if (str0 == "1")
         {
@@ -1265,7 +1265,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             }
             int num01 = int.Parse(GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text);
             num01 -= 20;
-            LSJ_tools.userMoney = (int.Parse(LSJ_tools.userMoney) - 20).ToString();
+            GARLENOR_tools.userMoney = (int.Parse(GARLENOR_tools.userMoney) - 20).ToString();
             GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text = num01.ToString();
             GameObject.Find("daoju0").renderer.enabled = false;
             GameObject.Find("daoju1").renderer.enabled = false;
@@ -1277,7 +1277,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             mLSJ_ServerControl_All.SendMsg(52104);
 
 
-            LSJ_tools.SoundPlay("Sound/skip", false, GameObject.Find("uis"), 1);
+            GARLENOR_tools.SoundPlay("Sound/skip", false, GameObject.Find("uis"), 1);
             return;
 
         }
@@ -1493,10 +1493,10 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
 
                 if (nQuestionMoveIdx == 0)
                 {
-                    LSJ_tools.datishuliang_AllPeople = indexAnswer;
+                    GARLENOR_tools.datishuliang_AllPeople = indexAnswer;
                     if (isSelfAnswer)
                     {
-                        LSJ_tools.datishuliang++;
+                        GARLENOR_tools.datishuliang++;
                     }
                 }
 
@@ -1566,12 +1566,12 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
 
             for (int i = 0; i < 3; i++)
             {
-                if (i >= int.Parse(LSJ_tools.userLife))
+                if (i >= int.Parse(GARLENOR_tools.userLife))
                 {
                     GameObject.Find("lifeItem0" + i).renderer.enabled = false;
                 }
 
-                if (i >= int.Parse(LSJ_tools.matchUserLife))
+                if (i >= int.Parse(GARLENOR_tools.matchUserLife))
                 {
                     GameObject.Find("lifeItem1" + i).renderer.enabled = false;
                 }
@@ -1908,7 +1908,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
 
         nCase = 5;
 
-        LSJ_tools.SoundPlay("Sound/change1", false, GameObject.Find("uis"), 1);
+        GARLENOR_tools.SoundPlay("Sound/change1", false, GameObject.Find("uis"), 1);
     }
 
     public void ShowQuestionUI(string str)
@@ -2061,7 +2061,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             return;
         }
 
-        value = LSJ_tools.IsUpBtn(GameObject.Find("answeritem0"), objClick);
+        value = GARLENOR_tools.IsUpBtn(GameObject.Find("answeritem0"), objClick);
         if (value != 0 && value == 2)
         {
             if (nCaseAnJian == 5)
@@ -2079,13 +2079,13 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
                     }
                 }
 
-                if (LSJ_tools.shiyongdaojuNum_self < 3 && num01 > 1 && int.Parse(GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text) >= 10)
+                if (GARLENOR_tools.shiyongdaojuNum_self < 3 && num01 > 1 && int.Parse(GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text) >= 10)
                 {
-                    LSJ_tools.shiyongdaojuNum_self += 1;
-                    LSJ_tools.SetAnimFrame_Button(GameObject.Find("item_rest_0"), "lsj/gamedaojunum", 3 - LSJ_tools.shiyongdaojuNum_self);
+                    GARLENOR_tools.shiyongdaojuNum_self += 1;
+                    GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("item_rest_0"), "lsj/gamedaojunum", 3 - GARLENOR_tools.shiyongdaojuNum_self);
 
                     //将道具发给服务器
-                    mLSJ_ServerControl_All.SendMsg(21025, LSJ_tools.userID + 0);
+                    mLSJ_ServerControl_All.SendMsg(21025, GARLENOR_tools.userID + 0);
                 }
                 else
                 {
@@ -2119,7 +2119,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
 
         }
 
-        value = LSJ_tools.IsUpBtn(GameObject.Find("answeritem1"), objClick);
+        value = GARLENOR_tools.IsUpBtn(GameObject.Find("answeritem1"), objClick);
         if (value != 0 && value == 2)
         {
             if (nCaseAnJian == 6)
@@ -2137,14 +2137,14 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
                     }
                 }
 
-                if (LSJ_tools.shiyongdaojuNum_self < 3 && num02 > 1 && int.Parse(GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text) >= 20)
+                if (GARLENOR_tools.shiyongdaojuNum_self < 3 && num02 > 1 && int.Parse(GameObject.Find("head0").transform.FindChild("goldNum").GetComponent<TextMesh>().text) >= 20)
                 {
                     isAnswering = false;
-                    LSJ_tools.shiyongdaojuNum_self += 1;
-                    LSJ_tools.SetAnimFrame_Button(GameObject.Find("item_rest_0"), "lsj/gamedaojunum", 3 - LSJ_tools.shiyongdaojuNum_self);
+                    GARLENOR_tools.shiyongdaojuNum_self += 1;
+                    GARLENOR_tools.SetAnimFrame_Button(GameObject.Find("item_rest_0"), "lsj/gamedaojunum", 3 - GARLENOR_tools.shiyongdaojuNum_self);
 
                     //将道具发给服务器
-                    mLSJ_ServerControl_All.SendMsg(21025, LSJ_tools.userID + 1);
+                    mLSJ_ServerControl_All.SendMsg(21025, GARLENOR_tools.userID + 1);
                 }
                 else
                 {
@@ -2177,7 +2177,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             }
         }
 
-        value = LSJ_tools.IsUpBtn(GameObject.Find("answeritem2"), objClick);
+        value = GARLENOR_tools.IsUpBtn(GameObject.Find("answeritem2"), objClick);
         if (value != 0 && value == 2)
         {
             if (resultID != null && resultID.Length >= 3 && resultID[2] != null && (!answerItemObj[2].GetComponent<TextMesh>().text.Equals(string.Empty)))
@@ -2202,7 +2202,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             }
         }
 
-        value = LSJ_tools.IsUpBtn(GameObject.Find("answeritem3"), objClick);
+        value = GARLENOR_tools.IsUpBtn(GameObject.Find("answeritem3"), objClick);
         if (value != 0 && value == 2)
         {
             if (resultID != null && resultID.Length >= 4 && resultID[3] != null && (!answerItemObj[3].GetComponent<TextMesh>().text.Equals(string.Empty)))
@@ -2302,7 +2302,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
                 isChangeToAnswer = true;
             }
 
-            LSJ_tools.SoundPlay("Sound/change2", false, GameObject.Find("uis"), 1);
+            GARLENOR_tools.SoundPlay("Sound/change2", false, GameObject.Find("uis"), 1);
             Debug.Log("1111111111nCaseAnJian==" + nCaseAnJian);
             UpdateCursorPosition();
         }
@@ -2360,7 +2360,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
                 isChangeToDaoJu = false;
                 isChangeToAnswer = true;
             }
-            LSJ_tools.SoundPlay("Sound/change2", false, GameObject.Find("uis"), 1);
+            GARLENOR_tools.SoundPlay("Sound/change2", false, GameObject.Find("uis"), 1);
             UpdateCursorPosition();
         }
 
@@ -2485,7 +2485,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             preTime = Time.fixedTime;
             UpdateNCase();
 
-            LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+            GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
         }
         else if (Input.GetKeyUp(KeyCode.RightArrow))
         {
@@ -2497,7 +2497,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             preTime = Time.fixedTime;
             UpdateNCase();
 
-            LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+            GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
         }
         else if (Input.GetKeyUp(KeyCode.UpArrow))
         {
@@ -2509,7 +2509,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             preTime = Time.fixedTime;
             UpdateNCase();
 
-            LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+            GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
         }
         else if (Input.GetKeyUp(KeyCode.DownArrow))
         {
@@ -2521,7 +2521,7 @@ public class LSJ_AIGameSceneControl : MonoBehaviour
             preTime = Time.fixedTime;
             UpdateNCase();
 
-            LSJ_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
+            GARLENOR_tools.SoundPlay("Sound/move", false, GameObject.Find("uis"), 1);
         }
 
     }

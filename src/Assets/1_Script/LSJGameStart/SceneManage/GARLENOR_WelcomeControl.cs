@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// The welcome scene's controller (GARLENOR_WelconScene, on "Main Camera").
+public class GARLENOR_WelcomeControl : MonoBehaviour {
+
+	public int nCase;
+}
