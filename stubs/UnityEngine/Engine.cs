@@ -96,7 +96,7 @@ namespace UnityEngine
             }
             Scene next = new Scene { name = name };
             if (ActiveScene != null)
-                foreach (GameObject go in ActiveScene.roots)
+                foreach (GameObject go in ActiveScene.roots.ToList())
                     if (go.kept) { go.scene = next; next.roots.Add(go); }
                     else Kill(go);
             ActiveScene = next;

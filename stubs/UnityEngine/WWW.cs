@@ -22,7 +22,7 @@ namespace UnityEngine
             {
                 try
                 {
-                    if (url.StartsWith("file://")) data = File.ReadAllBytes(new Uri(url).LocalPath);
+                    if (url.StartsWith("file://")) data = File.ReadAllBytes("/" + url.Substring(7).TrimStart('/'));
                     else
                     {
                         HttpResponseMessage r = await client.GetAsync(url);

@@ -16,6 +16,7 @@ namespace Game.Tests
         static bool tableLoaded;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "garlenor-test-" + Guid.NewGuid().ToString("N"));
         public readonly GameServer.Server Server;
+        public readonly StringWriter Log = new StringWriter();
 
         public Play()
         {
@@ -25,8 +26,10 @@ namespace Game.Tests
                 tableLoaded = true;
             }
             Directory.CreateDirectory(Path.Combine(Dir, "data"));
+            Console.SetOut(TextWriter.Synchronized(Log));
             Engine.Reset();
             Application.persistentDataPath = Dir;
+            Application.streamingAssetsPath = Path.Combine(Dir, "StreamingAssets");
             Server = new GameServer.Server(0, 0, Path.Combine(Dir, "data"));
             typeof(GARLENOR_tools).GetField("mGARLENOR_ServerControl_All", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             GARLENOR_tools.ServerAddress = "127.0.0.1:" + Server.PhotonPort;
@@ -53,7 +56,8 @@ namespace Game.Tests
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!done())
             {
-                Assert.True(DateTime.Now < end, "timed out");
+                string log = Log.ToString();
+                Assert.True(DateTime.Now < end, "timed out; the game printed:\n" + log.Substring(Math.Max(0, log.Length - 3000)));
                 Frames(1);
                 System.Threading.Thread.Sleep(5);
             }

@@ -6,7 +6,7 @@ using LitJson;
 public class GARLENOR_AnswerPagesControl : MonoBehaviour 
 {
     /*     Logic     */
-    private int nCase = -7;
+    private int nCase = -4;
     public  GameObject connectServerFailedObj;
     private float connectCountTime = 5;
     private GameObject loadingDialogObj;

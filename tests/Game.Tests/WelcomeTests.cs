@@ -1,0 +1,39 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class WelcomeTests
+    {
+        [Fact]
+        public void TheGameStartsJoinsChecksTheVersionAndOpensTheMainSceneWithTheUserAndOneBallPerPacket()
+        {
+            using (Play play = new Play())
+            {
+                play.Data("user.getUserById.json", "[{\"nickname\":\"Lily\",\"headID\":\"2\",\"gold\":\"350\",\"experience\":\"120\",\"win\":\"3\",\"lost\":\"1\",\"draw\":\"0\",\"ACTstage0\":\"0\",\"ACTstage1\":\"0\",\"ACTstage2\":\"0\",\"ACTstage3\":\"0\"}]");
+                play.Data("package.get.json", "[{\"id\":\"1\",\"package\":\"normal\",\"name\":\"History\",\"nameStar0\":\"p1_0.png\",\"nameStar1\":\"p1_1.png\",\"nameStar2\":\"p1_2.png\"},"
+                    + "{\"id\":\"2\",\"package\":\"picture\",\"name\":\"Art\",\"nameStar0\":\"p2_0.png\",\"nameStar1\":\"p2_1.png\",\"nameStar2\":\"p2_2.png\"}]");
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(play.Dir, "data", "web"));
+                foreach (string p in new[] { "p1_0", "p1_1", "p1_2", "p2_0", "p2_1", "p2_2" }) play.Data("web/" + p + ".png", p);
+                play.Data("package.getAllChildPacket.json", "[{\"packetId\":\"1\",\"filePath\":\"c1.png\"}]");
+                play.Data("message.getMessage.json", "[{\"notice\":\"Welcome!\",\"isNew\":\"1\"}]");
+                play.Data("match.get.json", "[{\"stat\":\"0\"}]");
+                play.Scene("GARLENOR_WelconScene");
+
+                GameServer.ReceivedMessage check = null;
+                play.Until(() => (check = play.Server.Messages().FirstOrDefault(m => m.Id == 21017)) != null);
+                Assert.NotEqual(-10, GARLENOR_tools.ActorNr);
+                play.Server.Send(check.Actor, 31017, "http://apk.example/game.apk&&1.0");
+                play.Until(() => Application.loadedLevelName == "GARLENOR_MainScene");
+                play.Until(() => GameObject.Find("gameItem2") != null && GameObject.Find("gameItem2").transform.childCount == 3, 20);
+
+                Assert.Equal("Lily", play.Text("name"));
+                Assert.Equal(2, GARLENOR_tools.allGARLENOR_PacketInfo.Count);
+                Assert.Single(GARLENOR_tools.allGARLENOR_ChildPicData[0]);
+                Assert.Equal("0", FW_RealMatchScript.strMatchState);
+                play.Until(() => play.Text("goldNum") == "350");
+            }
+        }
+    }
+}
