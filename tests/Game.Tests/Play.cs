@@ -29,6 +29,7 @@ namespace Game.Tests
             Application.persistentDataPath = Dir;
             Server = new GameServer.Server(0, 0, Path.Combine(Dir, "data"));
             typeof(GARLENOR_tools).GetField("mGARLENOR_ServerControl_All", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            GARLENOR_tools.ActorNr = -10;
             GARLENOR_tools.ServerAddress = "127.0.0.1:" + Server.PhotonPort;
             GARLENOR_tools.allStrWWW = "http://127.0.0.1:" + Server.WebPort + "/answer/";
             GARLENOR_tools.allStrWWW2 = GARLENOR_tools.allStrWWW + "web/";
