@@ -355,7 +355,7 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 Exception inner = e.InnerException;
-                string where = inner.StackTrace == null ? "" : inner.StackTrace.Split('\n')[0].Trim();
+                string where = inner.StackTrace == null ? "" : inner.StackTrace.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => !l.StartsWith("at System.") && !l.StartsWith("at UnityEngine.")) ?? "";
                 Console.WriteLine(inner.GetType().Name + ": " + inner.Message + " " + where);
             }
         }
