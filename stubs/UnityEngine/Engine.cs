@@ -330,6 +330,19 @@ namespace UnityEngine
             go.destroyed = true;
         }
 
+        // As Unity's serialization leaves them: a script's public lists, arrays and strings are never null.
+        internal static void Deserialize(Component c)
+        {
+            foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (f.GetValue(c) != null || f.DeclaringType.Assembly != c.GetType().Assembly) continue;
+                Type t = f.FieldType;
+                if (t == typeof(string)) f.SetValue(c, "");
+                else if (t.IsArray) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
+            }
+        }
+
         internal static void Awake(Component c)
         {
             if (c is MonoBehaviour) Call(c, "Awake");

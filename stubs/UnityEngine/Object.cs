@@ -78,6 +78,7 @@ namespace UnityEngine
         {
             c.gameObject = this;
             components.Add(c);
+            if (c is MonoBehaviour) Engine.Deserialize(c);
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
