@@ -13,15 +13,18 @@ static class Program
     static int Main(string[] args)
     {
         string server = "127.0.0.1", data = Path.Combine(Path.GetTempPath(), "garlenor-player"), scene = null;
+        string photonPort = "4530", webPort = "9100";
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             if (args[i] == "--server") server = args[i + 1];
             else if (args[i] == "--data") data = args[i + 1];
             else if (args[i] == "--scene") scene = args[i + 1];
-            else { Console.Error.WriteLine("usage: Player [--server HOST] [--data DIR] [--scene NAME]"); return 2; }
+            else if (args[i] == "--photon-port") photonPort = args[i + 1];
+            else if (args[i] == "--web-port") webPort = args[i + 1];
+            else { Console.Error.WriteLine("usage: Player [--server HOST] [--data DIR] [--scene NAME] [--photon-port N] [--web-port N]"); return 2; }
         }
-        GARLENOR_tools.ServerAddress = server + ":4530";
-        GARLENOR_tools.allStrWWW = "http://" + server + ":9100/answer/";
+        GARLENOR_tools.ServerAddress = server + ":" + photonPort;
+        GARLENOR_tools.allStrWWW = "http://" + server + ":" + webPort + "/answer/";
         GARLENOR_tools.allStrWWW2 = GARLENOR_tools.allStrWWW + "web/";
         Application.persistentDataPath = Path.GetFullPath(data);
         Application.streamingAssetsPath = Path.Combine(Application.persistentDataPath, "StreamingAssets");
