@@ -35,5 +35,17 @@ namespace Game.Tests
                 play.Until(() => play.Text("goldNum") == "350");
             }
         }
+
+        [Fact]
+        public void WithNoServerTheWelcomeSceneGivesUpAfterItsTriesWithItsFailedDialog()
+        {
+            using (Play play = new Play())
+            {
+                play.Server.Dispose();
+                play.Scene("GARLENOR_WelconScene");
+                play.Until(() => GameObject.Find("welcomFaidDialog(Clone)") != null, 20);
+                Assert.Equal(0, GameObject.Find("Main Camera").GetComponent<GARLENOR_WelcomeControl>().nCase);
+            }
+        }
     }
 }
