@@ -121,7 +121,7 @@ public class GARLENOR_JiangLiControl : MonoBehaviour
                 #region
                 if (mGARLENOR_ServerControl_All.ServerConnected == false)
                 {
-                    mGARLENOR_ServerControl_All.sceneFirstConnect(ref mGARLENOR_ServerControl_All, ref failedDialogObj, ref nCase, 1);
+                    mGARLENOR_ServerControl_All.sceneFirstConnect(ref mGARLENOR_ServerControl_All, ref failedDialogObj, ref nCase, -1);
                 }
                 else
                 {

@@ -1188,7 +1188,9 @@ public class GARLENOR_ServerControl_All : IPhotonPeerListener {
 						GARLENOR_FriendsData GARLENOR_FriendsData_temp=new GARLENOR_FriendsData();
 						for(int i=0;i<str31019.Length-1;i++)
 						{
+							GARLENOR_FriendsData_temp=new GARLENOR_FriendsData();
 							GARLENOR_FriendsData_temp.userID=str31019[i].ToString().Substring(0,32);
+							GARLENOR_FriendsData_temp.fIsNew=str31019[i].ToString().Substring(32,1);
 							GARLENOR_tools.allFriendsList.Add(GARLENOR_FriendsData_temp);
 							Debug.Log("str31019==="+i+"=="+str31019[i]);
 						}
