@@ -181,6 +181,8 @@ namespace Game.Tests
                 play.Frames(2);
                 Assert.NotNull(GameObject.Find("weizucetishi"));
                 Assert.Equal("JB23456..", play.Text("name"));
+                play.Key(KeyCode.Return);
+                Assert.Null(GameObject.Find("weizucetishi"));
                 play.Scene("GARLENOR_MainScene");
                 play.Frames(2);
                 Assert.Null(GameObject.Find("weizucetishi"));
@@ -274,6 +276,10 @@ namespace Game.Tests
                 Assert.Equal("360", GARLENOR_tools.userMoney);
                 Assert.Contains("achievement.php?action=collect&achieve=version&userId=" + Id + "&lv=1", play.Log.ToString());
                 Assert.Contains("user.php?action=updateGold&userId=" + Id + "&gold=10", play.Log.ToString());
+                play.Key(KeyCode.Escape);
+                Assert.Null(GameObject.Find("jiangliSuccessDialog"));
+                play.Key(KeyCode.Escape);
+                Assert.Equal("GARLENOR_MainScene", Application.loadedLevelName);
             }
         }
 
