@@ -16,15 +16,27 @@ public class UISprite : UIWidget
     public string spriteName = "";
 }
 
-// A selected input takes the text typed into Input.inputString, as NGUI's does.
+// As NGUI's in the game's Android build: a selected input opens the on-screen keyboard, which takes the text
+// typed into Input.inputString and closes when the input is no longer selected; the input's Label shows its value.
 public class UIInput : MonoBehaviour
 {
     public static TouchScreenKeyboard mKeyboard;
     public string value = "";
     public bool isSelected;
+    TouchScreenKeyboard keyboard;
 
     void Update()
     {
-        if (isSelected) value += Input.inputString;
+        if (isSelected)
+        {
+            if (keyboard == null) mKeyboard = keyboard = new TouchScreenKeyboard { text = value, active = true };
+            value = keyboard.text += Input.inputString;
+        }
+        else if (keyboard != null)
+        {
+            keyboard.active = false;
+            keyboard = mKeyboard = null;
+        }
+        transform.FindChild("Label").GetComponent<UILabel>().text = value;
     }
 }

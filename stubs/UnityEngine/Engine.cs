@@ -263,7 +263,7 @@ namespace UnityEngine
             return !typeof(MonoBehaviour).IsAssignableFrom(t) || t.Assembly != game && t.Assembly.GetName().Name != "Game";
         }
 
-        static bool Made(string name)
+        static bool Made(string name, bool destroyed = true)
         {
             foreach (string p in prefabs.Keys)
             {
@@ -272,7 +272,7 @@ namespace UnityEngine
             }
             foreach (string r in runtimeNames)
                 if (r.EndsWith("*") ? name.StartsWith(r.TrimEnd('*')) : name == r) return true;
-            return ActiveScene.destroyedNames.Contains(name);
+            return destroyed && ActiveScene.destroyedNames.Contains(name);
         }
 
         internal static GameObject Find(string name)
@@ -291,7 +291,8 @@ namespace UnityEngine
                 Transform child = t.children.FirstOrDefault(c => c.name == name && !c.destroyed);
                 if (child == null)
                 {
-                    if (Made(name)) return null;
+                    // A child destroyed under this parent stays gone; one of a new copy of a prefab is there.
+                    if (Made(name, false) || t.gone.Contains(name)) return null;
                     child = new GameObject(name, null).transform;
                     child.parent = t;
                 }
@@ -323,7 +324,7 @@ namespace UnityEngine
                 return;
             }
             if (go.scene != null) go.scene.destroyedNames.Add(go.name);
-            if (go.transform.parent != null) go.transform.parent.children.Remove(go.transform);
+            if (go.transform.parent != null) { go.transform.parent.children.Remove(go.transform); go.transform.parent.gone.Add(go.name); }
             else if (go.scene != null) go.scene.roots.Remove(go);
             foreach (Transform child in go.transform.children.ToList()) Kill(child.gameObject);
             foreach (Component c in go.components) c.destroyed = true;

@@ -141,6 +141,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         internal readonly List<Transform> children = new List<Transform>();
+        internal readonly HashSet<string> gone = new HashSet<string>();
         Transform parentT;
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
