@@ -15,10 +15,10 @@ namespace Game.Tests
                 play.Data("package.get.json", "[{\"id\":\"1\",\"package\":\"normal\",\"name\":\"History\",\"nameStar0\":\"p1_0.png\",\"nameStar1\":\"p1_1.png\",\"nameStar2\":\"p1_2.png\"},"
                     + "{\"id\":\"2\",\"package\":\"picture\",\"name\":\"Art\",\"nameStar0\":\"p2_0.png\",\"nameStar1\":\"p2_1.png\",\"nameStar2\":\"p2_2.png\"}]");
                 System.IO.Directory.CreateDirectory(System.IO.Path.Combine(play.Dir, "data", "web"));
-                foreach (string p in new[] { "p1_0", "p1_1", "p1_2", "p2_0", "p2_1", "p2_2" }) play.Data("web/" + p + ".png", p);
+                foreach (string p in new[] { "p1_0", "p1_1", "p1_2", "p2_0", "p2_1", "p2_2", "m" }) play.Data("web/" + p + ".png", p);
                 play.Data("package.getAllChildPacket.json", "[{\"packetId\":\"1\",\"filePath\":\"c1.png\"}]");
                 play.Data("message.getMessage.json", "[{\"notice\":\"Welcome!\",\"isNew\":\"1\"}]");
-                play.Data("match.get.json", "[{\"stat\":\"0\"}]");
+                play.Data("match.get.json", "[{\"stat\":\"0\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\"}]");
                 play.Scene("GARLENOR_WelconScene");
 
                 GameServer.ReceivedMessage check = null;

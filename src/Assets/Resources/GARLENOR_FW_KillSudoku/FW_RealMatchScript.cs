@@ -336,6 +336,9 @@ public class FW_RealMatchScript : MonoBehaviour
                                 print(www.text);
 
                                 strMatchState = jd[0]["stat"].ToString();
+                                strMacthID = jd[0]["matchId"].ToString();
+                                strMatchPackageID = jd[0]["packageId"].ToString();
+                                strMatchPath = jd[0]["pic"].ToString();
 
                                 if (strMatchState != "1")
                                 {

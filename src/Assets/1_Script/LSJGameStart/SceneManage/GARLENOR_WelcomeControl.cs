@@ -5,7 +5,7 @@ using LitJson;
 
 // The welcome scene's controller (GARLENOR_WelconScene, on "Main Camera"): connects and joins, checks the
 // version (21017 -> 31017 sets nCase to -20), loads the user, the packets with their star pictures, the child
-// packets, the announcements and the contest state, then opens the main scene.
+// packets, the announcements and the contest (its state, ids and poster), then opens the main scene.
 public class GARLENOR_WelcomeControl : MonoBehaviour {
 
 	public int nCase = 0;
@@ -146,6 +146,16 @@ public class GARLENOR_WelcomeControl : MonoBehaviour {
 			{
 				JsonData[] jd = JsonMapper.ToObject<JsonData[]>(www.text);
 				FW_RealMatchScript.strMatchState = jd[0]["stat"].ToString();
+				FW_RealMatchScript.strMacthID = jd[0]["matchId"].ToString();
+				FW_RealMatchScript.strMatchPackageID = jd[0]["packageId"].ToString();
+				FW_RealMatchScript.strMatchPath = jd[0]["pic"].ToString();
+				GetWWW2(FW_RealMatchScript.strMatchPath, -28);
+			}
+			break;
+		case -28:
+			if (IsWWWOver())
+			{
+				GARLENOR_tools.SaveFile(GARLENOR_tools.filePath_Down, "/" + FW_RealMatchScript.strMatchPath, "png", www.bytes);
 				GARLENOR_tools.allFriendsList = new List<GARLENOR_FriendsData>();
 				GARLENOR_tools.nameCurentScene = "GARLENOR_MainScene";
 				Application.LoadLevel("GARLENOR_MainScene");
