@@ -21,7 +21,7 @@ namespace Game.Tests
                 play.Data("package.get.json", "[]");
                 play.Data("package.getAllChildPacket.json", "[]");
                 play.Data("message.getMessage.json", "[]");
-                play.Data("match.get.json", "[{\"stat\":\"1\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\"}]");
+                play.Data("match.get.json", "[{\"stat\":\"1\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\",\"questionNum\":\"2\"}]");
                 Directory.CreateDirectory(Path.Combine(play.Dir, "data", "web"));
                 play.Data("web/m.png", "poster");
                 play.Scene("GARLENOR_WelconScene");
@@ -74,7 +74,7 @@ namespace Game.Tests
                 play.Key(KeyCode.Return);
 
                 FW_RealMatchScript.strMatchState = "1";
-                play.Data("match.get.json", "[{\"stat\":\"2\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\"}]");
+                play.Data("match.get.json", "[{\"stat\":\"2\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\",\"questionNum\":\"2\"}]");
                 play.Key(KeyCode.Return);
                 play.Until(() => play.Shown("notice_game_end"));
                 play.Until(() => play.Server.Messages().Any(m => m.Id == 21107));
@@ -103,8 +103,13 @@ namespace Game.Tests
                 Join(play);
                 Question(play);
                 play.Key(KeyCode.Return);
+                play.Until(() => play.Server.Messages().Count(m => m.Id == 21015) == 2);
+                play.Server.Send(GameServer.Server.All, 31015, "2&&What is one?&&x&&x&&1&&One&&One&&Two&&");
+                play.Until(() => play.Text("QuestionTitle1") == "What is one?");
+                play.Frames(100);
+                play.Key(KeyCode.Return);
                 play.Until(() => Application.loadedLevelName == "GARLENOR_MatchGameTongJiScene");
-                Assert.Equal(1, GARLENOR_MatchGameTongJiControl.numAnswer);
+                Assert.Equal(2, GARLENOR_MatchGameTongJiControl.numAnswer);
                 play.Until(() => play.Server.Messages().Any(m => m.Id == 21107));
                 play.Until(() => play.Log.ToString().Contains("&matchId=2&packageId=1&score="));
             }
@@ -141,6 +146,7 @@ namespace Game.Tests
                 FW_RealMatchScript.strMacthID = "2";
                 FW_RealMatchScript.strMatchPackageID = "1";
                 GARLENOR_MatchGameTongJiControl.numAnswer = 1;
+                GARLENOR_MatchGameTongJiControl.numAnswerTotal = 1;
                 GARLENOR_MatchGameTongJiControl.nTimeAnswer = 12.5f;
                 play.Data("match.getRankByMatchPackage.json", "{\"new\":\"1\",\"best\":\"35.5\",\"rank\":\"3\"}");
                 play.Scene("GARLENOR_MatchGameTongJiScene");
@@ -201,7 +207,7 @@ namespace Game.Tests
         // Join in the lobby of a running contest (match 2 by now) opens the play.
         static void Join(Play play)
         {
-            play.Data("match.get.json", "[{\"stat\":\"1\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\"}]");
+            play.Data("match.get.json", "[{\"stat\":\"1\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\",\"questionNum\":\"2\"}]");
             play.Key(KeyCode.Return);
             play.Until(() => Application.loadedLevelName == "FW_MatchPlayScene");
         }

@@ -18,7 +18,7 @@ namespace Game.Tests
                 foreach (string p in new[] { "p1_0", "p1_1", "p1_2", "p2_0", "p2_1", "p2_2", "m" }) play.Data("web/" + p + ".png", p);
                 play.Data("package.getAllChildPacket.json", "[{\"packetId\":\"1\",\"filePath\":\"c1.png\"}]");
                 play.Data("message.getMessage.json", "[{\"notice\":\"Welcome!\",\"isNew\":\"1\"}]");
-                play.Data("match.get.json", "[{\"stat\":\"0\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\"}]");
+                play.Data("match.get.json", "[{\"stat\":\"0\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\",\"questionNum\":\"2\"}]");
                 play.Scene("GARLENOR_WelconScene");
 
                 GameServer.ReceivedMessage check = null;

@@ -339,6 +339,7 @@ public class FW_RealMatchScript : MonoBehaviour
                                 strMacthID = jd[0]["matchId"].ToString();
                                 strMatchPackageID = jd[0]["packageId"].ToString();
                                 strMatchPath = jd[0]["pic"].ToString();
+                                GARLENOR_MatchGameTongJiControl.numAnswerTotal = int.Parse(jd[0]["questionNum"].ToString());
 
                                 if (strMatchState != "1")
                                 {

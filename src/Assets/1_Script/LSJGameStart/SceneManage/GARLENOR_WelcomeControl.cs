@@ -149,6 +149,7 @@ public class GARLENOR_WelcomeControl : MonoBehaviour {
 				FW_RealMatchScript.strMacthID = jd[0]["matchId"].ToString();
 				FW_RealMatchScript.strMatchPackageID = jd[0]["packageId"].ToString();
 				FW_RealMatchScript.strMatchPath = jd[0]["pic"].ToString();
+				GARLENOR_MatchGameTongJiControl.numAnswerTotal = int.Parse(jd[0]["questionNum"].ToString());
 				GetWWW2(FW_RealMatchScript.strMatchPath, -28);
 			}
 			break;
