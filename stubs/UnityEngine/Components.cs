@@ -18,7 +18,6 @@ namespace UnityEngine
         public string text = "";
         public Color color = Color.white;
         public TextAnchor anchor;
-        public int fontSize;
     }
 
     public class Collider : Component
@@ -38,7 +37,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool mute, loop;
+        public bool loop;
         internal int playedFrame = -1;
         public bool isPlaying { get { return playedFrame == Engine.FrameCount; } }
         public void Play() { playedFrame = Engine.FrameCount; }
@@ -49,7 +48,7 @@ namespace UnityEngine
     {
         public static Camera main { get { return Engine.MainCamera(); } }
         public static Camera[] allCameras { get { return new Camera[] { main }; } }
-        public Ray ScreenPointToRay(Vector3 position) { return new Ray { origin = position }; }
+        public Ray ScreenPointToRay(Vector3 position) { return new Ray(); }
     }
 
     public class Texture : Object
