@@ -216,13 +216,13 @@ namespace Game.Tests
                 Assert.True(Enabled("MacthMacth"));
                 play.Frames(4, 1f);
                 Assert.Equal(0, Count(play, 21009));
-                play.Frames(8, 1f);
-                Assert.Equal(U, Wait(play, 21009).Payload);
+                GameServer.ReceivedMessage first = Wait(play, 21009);
+                Assert.Equal(U, first.Payload);
                 play.Frames(6, 1f);
-                Assert.Contains("this.peer.Disconnect ();", play.Log.ToString());
                 play.Until(() => Count(play, 21009) >= 2);
-                Assert.Equal(U, play.Server.Messages().Last().Payload);
-                Assert.True(GARLENOR_tools.ActorNr > 0);
+                GameServer.ReceivedMessage again = play.Server.Messages().Last(x => x.Id == 21009);
+                Assert.Equal(U, again.Payload);
+                Assert.NotEqual(first.Actor, again.Actor);
             }
         }
 
