@@ -183,6 +183,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnyOtherBuyReplyGoesBackToTheWelcomeScene()
+        {
+            using (Play play = new Play())
+            {
+                play.Data("package.buyChildPacket.json", "{\"errorNo\":\"1\"}");
+                Cards(play, "11");
+                play.Key(KeyCode.RightArrow);
+                play.Key(KeyCode.Return);
+                play.Key(KeyCode.Return);
+                play.Until(() => Application.loadedLevelName == "GARLENOR_WelconScene");
+                Assert.Equal("100", GARLENOR_tools.userMoney);
+            }
+        }
+
+        [Fact]
         public void FightNeedsEveryChildPacketOwnedElseShowsItsNotice()
         {
             using (Play play = new Play())
