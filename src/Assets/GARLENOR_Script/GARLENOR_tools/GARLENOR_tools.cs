@@ -122,7 +122,7 @@ public class GARLENOR_tools : MonoBehaviour
 
     //玩家基本信息
     public static string userMoney;
-    public static string userHeadID;
+    public static string userHeadID = "0";
     public static string userSex;
     public static string userWin;
     public static string userLose;
