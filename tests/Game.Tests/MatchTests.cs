@@ -1,0 +1,224 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Matches against the AI (GARLENOR_AIGameScene) and a real opponent (GARLENOR_GameScene_Text), started by the
+    // server's 31009 / 31006 in the packet scene, their alarm clocks, and the statistics after them
+    // (GARLENOR_TongJiScene). The test plays the server: it sends the events and reads what the game sends.
+    public class MatchTests
+    {
+        const string Self = "JB2345678998kkkk3cc0cc2345678901";
+        const string Other = "01234567899876543210012345678992";
+        const string Planets = "N&&Which planet is red?&&x&&y&&3&&Mars&&Venus&&Mars&&Jupiter&&";
+        const string Sum = "N&&Two plus two?&&x&&y&&2&&4&&5&&4&&";
+
+        // The match start: 111 = 64 characters, the first answerer's id, the table "T42"; 112..119 and 132..139 =
+        // each player's id followed by name, gold, head, experience, wins, draws, losses, lives.
+        static void Start(Play play, int id, string first, string gold = "350")
+        {
+            GARLENOR_tools.userID = Self;
+            GARLENOR_tools.questionNormal = "normal";
+            GARLENOR_tools.questionNormalChildId = "3";
+            GARLENOR_tools.allFriendsList = new List<GARLENOR_FriendsData>();
+            play.Scene("FW_ChoiceChildPacketTypeScene");
+            play.Until(() => GARLENOR_tools.ActorNr > 0);
+            string[] self = { "Lily", gold, "2", "120", "3", "0", "1", "3" };
+            string[] other = { "Robotnik the Great", "80", "1", "450", "5", "1", "2", "3" };
+            Dictionary<byte, object> p = new Dictionary<byte, object>();
+            for (int i = 0; i < 8; i++)
+            {
+                p[(byte)(112 + i)] = Self + self[i];
+                p[(byte)(132 + i)] = Other + other[i];
+            }
+            play.Server.Send(GARLENOR_tools.ActorNr, id, new string('0', 64) + first + "T42", p);
+            play.Until(() => Application.loadedLevelName == (id == 31009 ? "GARLENOR_AIGameScene" : "GARLENOR_GameScene_Text"));
+        }
+
+        static void Send(Play play, int id, string payload) { play.Server.Send(GARLENOR_tools.ActorNr, id, payload); }
+
+        static bool Sent(Play play, int id, int count = 1) { return play.Server.Messages().Count(m => m.Id == id) >= count; }
+
+        static string Last(Play play, int id) { return play.Server.Messages().Last(m => m.Id == id).Payload; }
+
+        static bool Answering()
+        {
+            GameObject camera = GameObject.Find("Main Camera");
+            return GARLENOR_tools.isAI ? camera.GetComponent<GARLENOR_AIGameSceneControl>().isAnswering : camera.GetComponent<GARLENOR_GameSceneControl_Text>().isAnswering;
+        }
+
+        // A question (61101, or the AI's 31012) shown until the game acknowledges it (52101; none on the AI's
+        // turn), then the clock started (61104); waits until the player may answer when it is the player's turn.
+        static void Ask(Play play, int id, string question, bool mine = true)
+        {
+            int shown = play.Server.Messages().Count(m => m.Id == 52101);
+            Send(play, id, question);
+            if (id == 31012) return;
+            play.Until(() => Sent(play, 52101, shown + 1));
+            Send(play, 61104, "");
+            if (mine) play.Until(Answering);
+        }
+
+        [Fact]
+        public void AnAiMatchShowsBothPlayersJudgesTheAnswerOnTheDeviceLetsTheAiAnswerAndEndsInTheStatistics()
+        {
+            using (Play play = new Play())
+            {
+                GARLENOR_tools.rightNum = 0;
+                Start(play, 31009, Self);
+                play.Until(() => Sent(play, 52107));
+                Assert.True(play.Shown("1p_name: Lily") && play.Shown("2p_name: Robotni..") && play.Shown("head0/goldNum: 350"));
+                Assert.True(play.Shown("head0/levelNum: 2") && play.Shown("head1/levelNum: 3") && play.Shown("head1/headImg [PersonHead_1]"));
+
+                Ask(play, 61101, Planets);
+                Assert.True(play.Shown("QuestionTitle1: Which planet is ") && play.Shown("questionitemText(Clone): Venus"));
+                play.Key(KeyCode.DownArrow);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 52104));
+                Assert.Equal("003T42" + Self + "0", Last(play, 52104));
+
+                Send(play, 61106, Self + "33");
+                play.Until(() => Sent(play, 21012));
+                Ask(play, 31012, Sum);
+                play.Until(() => Sent(play, 21013));
+                Assert.Equal("003T421", Last(play, 21013));
+
+                Send(play, 61107, Other + "2" + Self + "3");
+                play.Until(() => Application.loadedLevelName == "GARLENOR_TongJiScene");
+                Assert.True(Sent(play, 21107));
+                Assert.Equal(new[] { 1, 0, 0, 1 }, new[] { GARLENOR_tools.selfRightNum, GARLENOR_tools.selfWrongNum, GARLENOR_tools.otherRightNum, GARLENOR_tools.otherWrongNum });
+            }
+        }
+
+        [Fact]
+        public void ARealMatchReadiesBothSidesSendsTheChosenTextJudgesTheOpponentsAndEndsInTheStatistics()
+        {
+            using (Play play = new Play())
+            {
+                Start(play, 31006, Self);
+                play.Until(() => Sent(play, 52106));
+                Assert.False(Sent(play, 52107));
+                Send(play, 62106, "");
+                play.Until(() => Sent(play, 52107));
+
+                Ask(play, 61101, Planets);
+                play.Key(KeyCode.DownArrow);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 52102));
+                Assert.Equal("003T42Mars", Last(play, 52102));
+
+                Send(play, 61103, "Mars");
+                Send(play, 61106, Self + "33");
+                play.Until(() => Sent(play, 52106, 2));
+                Send(play, 62106, "");
+                Ask(play, 61101, Sum, false);
+                Send(play, 61103, "5");
+                play.Until(() => Sent(play, 52104));
+                Assert.Equal("003T42" + Other + "1", Last(play, 52104));
+                Assert.True(play.Shown("answer_frame_yellow0") && !play.Shown("answer_frame_yellow1"));
+                Assert.Equal(1, play.Server.Messages().Count(m => m.Id == 52107));
+
+                Send(play, 61107, Other + "2" + Self + "3");
+                play.Until(() => Application.loadedLevelName == "GARLENOR_TongJiScene");
+                Assert.False(Sent(play, 21107));
+                Assert.Equal(new[] { 1, 0, 0, 1 }, new[] { GARLENOR_tools.selfRightNum, GARLENOR_tools.selfWrongNum, GARLENOR_tools.otherRightNum, GARLENOR_tools.otherWrongNum });
+            }
+        }
+
+        [Theory]
+        [InlineData(31009)]
+        [InlineData(31006)]
+        public void TheAlarmClockShakesOnceTheClockTurnsRed(int match)
+        {
+            using (Play play = new Play())
+            {
+                Start(play, match, Self);
+                if (match == 31006)
+                {
+                    play.Until(() => Sent(play, 52106));
+                    Send(play, 62106, "");
+                }
+                play.Until(() => Sent(play, 52107));
+                Ask(play, 61101, Planets);
+                Transform alarm = GameObject.Find("p1").transform.FindChild("alarm");
+                play.Frames(9, 1f);
+                Assert.False(play.Shown("p1/time1_red"));
+                Assert.Equal(-3.47f, alarm.position.x);
+
+                play.Frames(1, 1f);
+                Assert.True(play.Shown("p1/time1_red"));
+                List<float> xs = new List<float>();
+                for (int i = 0; i < 8; i++)
+                {
+                    play.Frames(1, 0.02f);
+                    xs.Add(alarm.position.x);
+                }
+                Assert.True(xs.Min() < -3.5f && xs.Max() > -3.49f, string.Join(" ", xs));
+            }
+        }
+
+        // The statistics of a won real match, as the game scene leaves them.
+        static void Statistics(Play play, bool ai)
+        {
+            GARLENOR_tools.userID = Self;
+            GARLENOR_tools.matchUserID = ai ? "00000000000000000000000000000000" : Other;
+            GARLENOR_tools.matchUserID_AI = Other;
+            GARLENOR_tools.isAI = ai;
+            GARLENOR_tools.userName = "Lily";
+            GARLENOR_tools.matchUserName = "Robotnik the Great";
+            GARLENOR_tools.userMoney = "350";
+            GARLENOR_tools.userHeadID = "2";
+            GARLENOR_tools.matchUserHeadID = "1";
+            GARLENOR_tools.ExperienceNum = 90;
+            GARLENOR_tools.matchUserExperienceNum = 450;
+            GARLENOR_tools.userLife = "2";
+            GARLENOR_tools.matchUserLife = "0";
+            GARLENOR_tools.datishuliang = 4;
+            GARLENOR_tools.datishuliang_AllPeople = 7;
+            GARLENOR_tools.datizongshijian_self = 20;
+            GARLENOR_tools.shiyongdaojuNum_self = 1;
+            GARLENOR_tools.selfRightNum = 3;
+            GARLENOR_tools.selfWrongNum = 1;
+            GARLENOR_tools.otherRightNum = 0;
+            GARLENOR_tools.otherWrongNum = 3;
+            GARLENOR_tools.questionNormalId = "7";
+            GARLENOR_tools.questionNormalChildId = "3";
+            GARLENOR_tools.allFriendsList = new List<GARLENOR_FriendsData>();
+            play.Data("user.updateExperience.json", "{\"errorNo\":\"0\"}");
+            play.Data("match.vs.json", "{\"errorNo\":\"0\"}");
+            play.Data("package.addScore.json", "{\"errorNo\":\"0\"}");
+            play.Scene("GARLENOR_TongJiScene");
+        }
+
+        [Fact]
+        public void TheStatisticsShowTheCountsAndTheWinSendTheScoreLevelUpAndAddTheOpponentAsAFriend()
+        {
+            using (Play play = new Play())
+            {
+                Statistics(play, false);
+                play.Data("friend.create.json", "{\"errorNo\":\"0\"}");
+                play.Data("friend.getDefineFriendList.json", "[{\"userId\":\"" + Other + "\",\"nickname\":\"Robotnik\",\"gold\":\"80\",\"headID\":\"1\",\"isNew\":\"1\",\"experience\":\"450\",\"draw\":\"0\",\"lost\":\"0\",\"win\":\"0\",\"youdraw\":\"0\",\"youlost\":\"0\",\"youwin\":\"0\"}]");
+                play.Frames(1);
+                Assert.True(play.Shown("VS_win [compeleteresult_0]") && play.Shown("head/levelNum: 1"));
+                Assert.Equal(new[] { "Lily", "Robotni..", "3", "1", "0", "3", "21" }, new[] { "selfname", "othername", "selfright", "selfwrong", "otherright", "otherwrong", "total" }.Select(n => play.Text(n)));
+
+                string web = "web: GET /answer/";
+                play.Until(() => GARLENOR_tools.ExperienceNum == 111);
+                Assert.Contains(web + "user.php?action=updateExperience&experience=experience&value=21&userId=" + Self + " ->", play.Log.ToString());
+                Assert.Contains(web + "match.php?action=vs&userId=" + Self + "&friendId=" + Other + "&result=1&source=1 ->", play.Log.ToString());
+                Assert.Contains(web + "package.php?action=addScore&userId=" + Self + "&packageId=7&addScore=21&mode=dz ->", play.Log.ToString());
+                play.Until(() => play.Shown("head/levelNum: 2"));
+
+                play.Key(KeyCode.LeftArrow);
+                play.Key(KeyCode.Return);
+                play.Until(() => GARLENOR_tools.allFriendsList.Count == 1);
+                Assert.Contains(web + "friend.php?action=create&userId=" + Self + "&friendId=" + Other + " ->", play.Log.ToString());
+                Assert.NotNull(GameObject.Find("addsucessTongji(Clone)"));
+                Assert.Equal(Other, GARLENOR_tools.allFriendsList[0].userID);
+            }
+        }
+    }
+}
