@@ -220,5 +220,20 @@ namespace Game.Tests
                 Assert.Equal(Other, GARLENOR_tools.allFriendsList[0].userID);
             }
         }
+
+        [Fact]
+        public void EscapeOnTheStatisticsTellsTheServerAndGoesBackToThePacket()
+        {
+            using (Play play = new Play())
+            {
+                Statistics(play, false);
+                play.Until(() => GARLENOR_tools.ActorNr > 0 && Sent(play, 21010));
+                play.Key(KeyCode.Escape);
+                play.Until(() => Sent(play, 21010, 2));
+                Assert.Equal(Self + "0", Last(play, 21010));
+                play.Frames(50);
+                Assert.Equal("FW_ChoiceChildPacketTypeScene", Application.loadedLevelName);
+            }
+        }
     }
 }
