@@ -136,12 +136,7 @@ namespace Game.Tests
             using (Play play = new Play())
             {
                 Start(play, match, Self);
-                if (match == 31006)
-                {
-                    play.Until(() => Sent(play, 52106));
-                    Send(play, 62106, "");
-                }
-                play.Until(() => Sent(play, 52107));
+                Ready(play, match);
                 Ask(play, 61101, Planets);
                 Transform alarm = GameObject.Find("p1").transform.FindChild("alarm");
                 play.Frames(9, 1f);
@@ -233,6 +228,44 @@ namespace Game.Tests
                 Assert.Equal(Self + "0", Last(play, 21010));
                 play.Frames(50);
                 Assert.Equal("FW_ChoiceChildPacketTypeScene", Application.loadedLevelName);
+            }
+        }
+
+        // Until the match's ready handshake is done and the player is asked for the first question (52107).
+        static void Ready(Play play, int match)
+        {
+            if (match == 31006)
+            {
+                play.Until(() => Sent(play, 52106));
+                Send(play, 62106, "");
+            }
+            play.Until(() => Sent(play, 52107));
+        }
+
+        // 15 s without an answer: the AI match sends a wrong answer (52104 code 1), the real match the time-out
+        // text (52102); a music question first plays the option it gives.
+        [Theory]
+        [InlineData(31009, 52104, "003T42" + Self + "1", 21012)]
+        [InlineData(31006, 52102, "003T42outtime000000000000", 52106)]
+        public void AMusicQuestionLeftUnansweredTimesOutWithTheMessageOfItsMatch(int match, int id, string payload, int next)
+        {
+            using (Play play = new Play())
+            {
+                Start(play, match, Self);
+                Ready(play, match);
+                Ask(play, 61101, "M&&Which song is this?&&x&&y&&3&&Do&&Re&&Do&&Mi&&");
+                play.Frames(14, 1f);
+                Assert.False(Sent(play, id));
+                play.Frames(2, 1f);
+                play.Until(() => Sent(play, id));
+                Assert.Equal(payload, Last(play, id));
+                Assert.True(play.Shown("questionitemText(Clone)(Clone): Re"));
+
+                int before = play.Server.Messages().Count(m => m.Id == next);
+                Send(play, 61106, Self + "23");
+                play.Until(() => Sent(play, next, before + 1));
+                Assert.False(play.Shown("questionitemText(Clone)(Clone): Re"));
+                Assert.DoesNotContain("Exception", play.Log.ToString());
             }
         }
     }

@@ -1609,6 +1609,7 @@ public class GARLENOR_GameSceneControl_Text : MonoBehaviour
 		}
 		
 		answerItemObj = new GameObject[num_Item];
+		rightAnswerItemPan = answerItemObj;
 		Debug.Log ("======questionNum==="+num_Item);
 		
 		//恢复题目类型

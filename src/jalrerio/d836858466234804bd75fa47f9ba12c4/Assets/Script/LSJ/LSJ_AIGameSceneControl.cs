@@ -1833,6 +1833,7 @@ public class GARLENOR_AIGameSceneControl : MonoBehaviour
 
 
         answerItemObj = new GameObject[nCountChoose];
+        rightAnswerItemPan = answerItemObj;
         Debug.Log("======questionNum===" + nCountChoose);
 
 
