@@ -268,5 +268,102 @@ namespace Game.Tests
                 Assert.DoesNotContain("Exception", play.Log.ToString());
             }
         }
+
+        [Fact]
+        public void AWrongAnswerInTheAiMatchIsSentAsWrongAndTheLostLifeBreaksAndGoes()
+        {
+            using (Play play = new Play())
+            {
+                Start(play, 31009, Self);
+                Ready(play, 31009);
+                Ask(play, 61101, Planets);
+                play.Key(KeyCode.UpArrow);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 52104));
+                Assert.Equal("003T42" + Self + "1", Last(play, 52104));
+
+                Send(play, 61106, Self + "23");
+                float y = GameObject.Find("Main Camera").transform.position.y;
+                play.Until(() => play.Shown("wrong"));
+                Assert.Equal("2", GARLENOR_tools.userLife);
+                play.Frames(2);
+                Assert.NotEqual(y, GameObject.Find("Main Camera").transform.position.y);
+                Assert.True(GameObject.Find("lifeItem02").renderer.enabled);
+                play.Until(() => Sent(play, 21012));
+                Assert.False(GameObject.Find("lifeItem02").renderer.enabled);
+                Assert.True(GameObject.Find("lifeItem01").renderer.enabled);
+                Assert.False(play.Shown("wrong"));
+            }
+        }
+
+        // The opponent leaving (61108 with the other's id) shows matcherQuitTurn and the match stops: the clock
+        // no longer times the question out.
+        [Theory]
+        [InlineData(31009, 52104)]
+        [InlineData(31006, 52102)]
+        public void TheOpponentLeavingShowsItAndStopsTheMatch(int match, int answer)
+        {
+            using (Play play = new Play())
+            {
+                Start(play, match, Self);
+                Ready(play, match);
+                Ask(play, 61101, Planets);
+                Send(play, 61108, Other);
+                play.Until(() => GameObject.Find("matcherQuitTurn") != null);
+                play.Frames(20, 1f);
+                Assert.False(Sent(play, answer));
+                Assert.Equal(match == 31009 ? "GARLENOR_AIGameScene" : "GARLENOR_GameScene_Text", Application.loadedLevelName);
+            }
+        }
+
+        // Waiting with no progress: after 45 s the AI match shows failedDialog, after 60 s the real match shows
+        // duishoulikaiDialog (the opponent left); its OK (Return) goes back to the packet.
+        [Theory]
+        [InlineData(31009, 45, "failedDialog", "GARLENOR_WelconScene")]
+        [InlineData(31006, 60, "duishoulikaiDialog", "FW_ChoiceChildPacketTypeScene")]
+        public void WaitingWithNoProgressShowsTheDialogOfItsMatch(int match, int seconds, string dialog, string back)
+        {
+            using (Play play = new Play())
+            {
+                Start(play, match, Other);
+                if (match == 31006)
+                {
+                    play.Until(() => Sent(play, 52106));
+                    Send(play, 62106, "");
+                    play.Until(() => GameObject.Find("Main Camera").GetComponent<GARLENOR_GameSceneControl_Text>().nCase == 1);
+                }
+                play.Frames(seconds - 2, 1f);
+                Assert.Null(GameObject.Find(dialog));
+                play.Frames(3, 1f);
+                Assert.NotNull(GameObject.Find(dialog));
+                play.Key(KeyCode.Return);
+                play.Frames(2);
+                Assert.Equal(back, Application.loadedLevelName);
+                Assert.False(Sent(play, 52107));
+            }
+        }
+
+        // Escape asks isQuitTurn; the server's leave for this player (61108 with the own id) ends the match as
+        // a loss: 21107, no lives left, the statistics.
+        [Theory]
+        [InlineData(31009)]
+        [InlineData(31006)]
+        public void EscapeAsksWhetherToQuitAndTheOwnLeaveEndsTheMatchAsALoss(int match)
+        {
+            using (Play play = new Play())
+            {
+                Start(play, match, Self);
+                Ready(play, match);
+                Ask(play, 61101, Planets);
+                play.Key(KeyCode.Escape);
+                Assert.NotNull(GameObject.Find("isQuitTurn(Clone)"));
+                Send(play, 61108, Self);
+                play.Until(() => Application.loadedLevelName == "GARLENOR_TongJiScene");
+                play.Until(() => Sent(play, 21107));
+                Assert.Equal("0", GARLENOR_tools.userLife);
+                play.Frames(1);
+                Assert.True(play.Shown("VS_win [compeleteresult_2]"));
+            }
+        }
     }
 }
