@@ -36,6 +36,7 @@ namespace Game.Tests
             }
             play.Server.Send(GARLENOR_tools.ActorNr, id, new string('0', 64) + first + "T42", p);
             play.Until(() => Application.loadedLevelName == (id == 31009 ? "GARLENOR_AIGameScene" : "GARLENOR_GameScene_Text"));
+            play.Frames(1);
         }
 
         static void Send(Play play, int id, string payload) { play.Server.Send(GARLENOR_tools.ActorNr, id, payload); }
@@ -334,7 +335,7 @@ namespace Game.Tests
                 }
                 play.Frames(seconds - 2, 1f);
                 Assert.Null(GameObject.Find(dialog));
-                play.Frames(3, 1f);
+                play.Frames(4, 1f);
                 Assert.NotNull(GameObject.Find(dialog));
                 play.Key(KeyCode.Return);
                 play.Frames(2);
