@@ -366,5 +366,72 @@ namespace Game.Tests
                 Assert.True(play.Shown("VS_win [compeleteresult_2]"));
             }
         }
+
+        // The AI match's items, on the panel that Right turns to: the eraser (10 gold) and the skip (20 gold),
+        // checked against the gold shown before 21025 goes out; 31025 applies them.
+        [Fact]
+        public void AiItemsAreSentOnlyWithTheirGoldAndTheEraserBlanksAWrongOption()
+        {
+            using (Play play = new Play())
+            {
+                Start(play, 31009, Self, "15");
+                Ready(play, 31009);
+                Ask(play, 61101, Planets);
+                play.Key(KeyCode.RightArrow);
+                play.Frames(30);
+                play.Key(KeyCode.DownArrow);
+                play.Key(KeyCode.Return);
+                play.Frames(10);
+                Assert.False(Sent(play, 21025));
+
+                play.Key(KeyCode.UpArrow);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 21025));
+                Assert.Equal(Self + "0", Last(play, 21025));
+                Assert.True(play.Shown("item_rest_0 [gamedaojunum_2]"));
+                Send(play, 31025, "01");
+                play.Until(() => play.Shown("head0/goldNum: 5"));
+                Assert.Equal("5", GARLENOR_tools.userMoney);
+                string[] left = GameObject.Find("Main Camera").GetComponent<GARLENOR_AIGameSceneControl>().answerItemObj.Select(o => o.GetComponent<TextMesh>().text).ToArray();
+                Assert.Equal("Mars", left[1]);
+                Assert.Equal(1, left.Count(t => t == ""));
+            }
+        }
+
+        // The real match's items go to the server (52103: the eraser with the wrong option it picked) and take
+        // effect on its 62103: the eraser blanks that option, the skip sends the right answer; each costs gold.
+        [Fact]
+        public void RealMatchItemsTakeEffectOnTheServersReply()
+        {
+            using (Play play = new Play())
+            {
+                Start(play, 31006, Self);
+                Ready(play, 31006);
+                Ask(play, 61101, Planets);
+                play.Key(KeyCode.RightArrow);
+                play.Frames(30);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 52103));
+                string eraser = Last(play, 52103);
+                Assert.StartsWith("003T42" + Self + "0", eraser);
+                Assert.Contains(eraser.Substring(39), new[] { "0", "2" });
+                Send(play, 62103, Self + "01" + eraser.Substring(39));
+                play.Until(() => play.Shown("head0/goldNum: 340"));
+                Assert.Equal("", GameObject.Find("Main Camera").GetComponent<GARLENOR_GameSceneControl_Text>().answerItemObj[int.Parse(eraser.Substring(39))].GetComponent<TextMesh>().text);
+
+                play.Frames(30);
+                play.Key(KeyCode.RightArrow);
+                play.Frames(30);
+                play.Key(KeyCode.DownArrow);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 52103, 2));
+                Assert.Equal("003T42" + Self + "1", Last(play, 52103));
+                Assert.False(Sent(play, 52102));
+                Send(play, 62103, Self + "11");
+                play.Until(() => Sent(play, 52102));
+                Assert.Equal("003T42Mars", Last(play, 52102));
+                Assert.True(play.Shown("head0/goldNum: 320"));
+            }
+        }
     }
 }
