@@ -433,5 +433,26 @@ namespace Game.Tests
                 Assert.True(play.Shown("head0/goldNum: 320"));
             }
         }
+
+        // A refused friend request shows addFailTongji once and gives the buttons back: Escape still leaves.
+        [Fact]
+        public void ARefusedFriendRequestShowsItsDialogAndTheScreenCanStillBeLeft()
+        {
+            using (Play play = new Play())
+            {
+                Statistics(play, false);
+                play.Data("friend.create.json", "{\"errorNo\":\"2\"}");
+                play.Until(() => GARLENOR_tools.ExperienceNum == 111);
+                play.Key(KeyCode.LeftArrow);
+                play.Key(KeyCode.Return);
+                play.Until(() => GameObject.Find("addFailTongji(Clone)") != null);
+                System.Threading.Thread.Sleep(300);
+                play.Frames(10);
+                Assert.Equal(1, play.Log.ToString().Split("GET /answer/friend.php?action=create").Length - 1);
+                play.Key(KeyCode.Escape);
+                play.Frames(2);
+                Assert.Equal("FW_ChoiceChildPacketTypeScene", Application.loadedLevelName);
+            }
+        }
     }
 }

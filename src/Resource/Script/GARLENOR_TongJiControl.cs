@@ -1301,6 +1301,7 @@ public class GARLENOR_TongJiControl : MonoBehaviour
                 if (((Time.fixedTime - nTimeAddFriend) > fTimeCountAddFriend))//超时
                 {
                     nCaseAddFriend = 0;
+                    nCase = 7;
                     if (loadingDialogObj != null)
                     {
                         Destroy(loadingDialogObj);
@@ -1313,6 +1314,7 @@ public class GARLENOR_TongJiControl : MonoBehaviour
                 else if (wwwAddFriend.error != null)
                 {
                     nCaseAddFriend = 0;
+                    nCase = 7;
                     if (loadingDialogObj != null)
                     {
                         Destroy(loadingDialogObj);
@@ -1339,6 +1341,11 @@ public class GARLENOR_TongJiControl : MonoBehaviour
                     else
                     {
                         nCaseAddFriend = 0;
+                        nCase = 7;
+                        if (loadingDialogObj != null)
+                        {
+                            Destroy(loadingDialogObj);
+                        }
 
                         if (addFailTongjiObj == null)
                         {
