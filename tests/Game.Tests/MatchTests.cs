@@ -454,5 +454,54 @@ namespace Game.Tests
                 Assert.Equal("FW_ChoiceChildPacketTypeScene", Application.loadedLevelName);
             }
         }
+
+        // Play again (Return on the button the cursor starts on): a real opponent is invited (21004) under the
+        // countdown, and its acceptance (31005) starts the match (21006, then the server's 31006).
+        [Fact]
+        public void PlayAgainInvitesTheRealOpponentAndItsAcceptanceStartsTheMatch()
+        {
+            using (Play play = new Play())
+            {
+                Statistics(play, false);
+                play.Until(() => GARLENOR_tools.ExperienceNum == 111 && GARLENOR_tools.ActorNr > 0);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 21004));
+                Assert.Equal("06normal" + Other + "3&&7&&", Last(play, 21004));
+                Assert.NotNull(GameObject.Find("yaoqingdaojishi"));
+
+                Send(play, 31005, Self + Other + "1");
+                play.Until(() => Sent(play, 21006));
+                Assert.Equal(Self + Other, Last(play, 21006));
+                play.Frames(2);
+                Assert.Null(GameObject.Find("yaoqingdaojishi"));
+            }
+        }
+
+        // Against the AI, play again answers itself after 1 to 4 s: mostly it agrees and asks for a new AI match
+        // (21009), one time in five it refuses with notAgreeDialog.
+        [Fact]
+        public void PlayAgainAgainstTheAiAgreesWithANewAiMatchOrRefuses()
+        {
+            using (Play play = new Play())
+            {
+                Statistics(play, true);
+                play.Until(() => GARLENOR_tools.ExperienceNum == 111 && GARLENOR_tools.ActorNr > 0);
+                play.Key(KeyCode.Return);
+                Assert.NotNull(GameObject.Find("yaoqingdaojishi"));
+                play.Frames(100);
+                play.Until(() => Sent(play, 21009) || GameObject.Find("notAgreeDialog") != null);
+                if (Sent(play, 21009))
+                {
+                    Assert.Equal(Self + Other, Last(play, 21009));
+                    Assert.Equal(Self + "3", Last(play, 21010));
+                }
+                else
+                {
+                    Assert.Equal("<color=#ae5da1>Robotni..</color>" + WordSources.str2_DuiZhanModelScene, play.Text("notAgreeNotes"));
+                }
+                Assert.Null(GameObject.Find("yaoqingdaojishi"));
+                Assert.False(Sent(play, 21004));
+            }
+        }
     }
 }
