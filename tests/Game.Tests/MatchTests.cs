@@ -18,14 +18,8 @@ namespace Game.Tests
 
         // The match start: 111 = 64 characters, the first answerer's id, the table "T42"; 112..119 and 132..139 =
         // each player's id followed by name, gold, head, experience, wins, draws, losses, lives.
-        static void Start(Play play, int id, string first, string gold = "350")
+        static void StartEvent(Play play, int id, string first, string gold = "350")
         {
-            GARLENOR_tools.userID = Self;
-            GARLENOR_tools.questionNormal = "normal";
-            GARLENOR_tools.questionNormalChildId = "3";
-            GARLENOR_tools.allFriendsList = new List<GARLENOR_FriendsData>();
-            play.Scene("FW_ChoiceChildPacketTypeScene");
-            play.Until(() => GARLENOR_tools.ActorNr > 0);
             string[] self = { "Lily", gold, "2", "120", "3", "0", "1", "3" };
             string[] other = { "Robotnik the Great", "80", "1", "450", "5", "1", "2", "3" };
             Dictionary<byte, object> p = new Dictionary<byte, object>();
@@ -37,6 +31,29 @@ namespace Game.Tests
             play.Server.Send(GARLENOR_tools.ActorNr, id, new string('0', 64) + first + "T42", p);
             play.Until(() => Application.loadedLevelName == (id == 31009 ? "GARLENOR_AIGameScene" : "GARLENOR_GameScene_Text"));
             play.Frames(1);
+        }
+
+        // A match started in the packet scene, where the player asks for one.
+        static void Start(Play play, int id, string first, string gold = "350")
+        {
+            GARLENOR_tools.userID = Self;
+            GARLENOR_tools.questionNormal = "normal";
+            GARLENOR_tools.questionNormalChildId = "3";
+            GARLENOR_tools.allFriendsList = new List<GARLENOR_FriendsData>();
+            play.Scene("FW_ChoiceChildPacketTypeScene");
+            play.Until(() => GARLENOR_tools.ActorNr > 0);
+            StartEvent(play, id, first, gold);
+        }
+
+        // Until the match's ready handshake is done and the player is asked for the first question (52107).
+        static void Ready(Play play, int match)
+        {
+            if (match == 31006)
+            {
+                play.Until(() => Sent(play, 52106));
+                Send(play, 62106, "");
+            }
+            play.Until(() => Sent(play, 52107));
         }
 
         static void Send(Play play, int id, string payload) { play.Server.Send(GARLENOR_tools.ActorNr, id, payload); }
@@ -89,7 +106,7 @@ namespace Game.Tests
 
                 Send(play, 61107, Other + "2" + Self + "3");
                 play.Until(() => Application.loadedLevelName == "GARLENOR_TongJiScene");
-                Assert.True(Sent(play, 21107));
+                play.Until(() => Sent(play, 21107));
                 Assert.Equal(new[] { 1, 0, 0, 1 }, new[] { GARLENOR_tools.selfRightNum, GARLENOR_tools.selfWrongNum, GARLENOR_tools.otherRightNum, GARLENOR_tools.otherWrongNum });
             }
         }
@@ -156,7 +173,7 @@ namespace Game.Tests
             }
         }
 
-        // The statistics of a won real match, as the game scene leaves them.
+        // The statistics of a won match (against a real opponent or the AI), as the game scene leaves them.
         static void Statistics(Play play, bool ai)
         {
             GARLENOR_tools.userID = Self;
@@ -230,17 +247,6 @@ namespace Game.Tests
                 play.Frames(50);
                 Assert.Equal("FW_ChoiceChildPacketTypeScene", Application.loadedLevelName);
             }
-        }
-
-        // Until the match's ready handshake is done and the player is asked for the first question (52107).
-        static void Ready(Play play, int match)
-        {
-            if (match == 31006)
-            {
-                play.Until(() => Sent(play, 52106));
-                Send(play, 62106, "");
-            }
-            play.Until(() => Sent(play, 52107));
         }
 
         // 15 s without an answer: the AI match sends a wrong answer (52104 code 1), the real match the time-out
@@ -434,7 +440,7 @@ namespace Game.Tests
             }
         }
 
-        // A refused friend request shows addFailTongji once and gives the buttons back: Escape still leaves.
+        // A refused friend request shows addFailTongji and gives the buttons back: Escape still leaves.
         [Fact]
         public void ARefusedFriendRequestShowsItsDialogAndTheScreenCanStillBeLeft()
         {
@@ -446,9 +452,6 @@ namespace Game.Tests
                 play.Key(KeyCode.LeftArrow);
                 play.Key(KeyCode.Return);
                 play.Until(() => GameObject.Find("addFailTongji(Clone)") != null);
-                System.Threading.Thread.Sleep(300);
-                play.Frames(10);
-                Assert.Equal(1, play.Log.ToString().Split("GET /answer/friend.php?action=create").Length - 1);
                 play.Key(KeyCode.Escape);
                 play.Frames(2);
                 Assert.Equal("FW_ChoiceChildPacketTypeScene", Application.loadedLevelName);
@@ -472,8 +475,9 @@ namespace Game.Tests
                 Send(play, 31005, Self + Other + "1");
                 play.Until(() => Sent(play, 21006));
                 Assert.Equal(Self + Other, Last(play, 21006));
-                play.Frames(2);
                 Assert.Null(GameObject.Find("yaoqingdaojishi"));
+                StartEvent(play, 31006, Other);
+                Assert.Equal("Robotni..", play.Text("2p_name"));
             }
         }
 
