@@ -303,6 +303,27 @@ namespace Game.Tests
             }
         }
 
+        // An answer the server does not acknowledge within 5 s: the game drops the connection, joins again and
+        // sends the same answer once more.
+        [Fact]
+        public void AnUnacknowledgedAnswerIsSentAgainUnchangedAfterReconnecting()
+        {
+            using (Play play = new Play())
+            {
+                Start(play, 31009, Self);
+                Ready(play, 31009);
+                Ask(play, 61101, Planets);
+                play.Key(KeyCode.DownArrow);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 52104));
+                play.Frames(11, 0.5f);
+                play.Until(() => Sent(play, 52104, 2));
+                List<GameServer.ReceivedMessage> sent = play.Server.Messages().Where(m => m.Id == 52104).ToList();
+                Assert.NotEqual(sent[0].Actor, sent[1].Actor);
+                Assert.Equal(sent[0].Payload, sent[1].Payload);
+            }
+        }
+
         // The opponent leaving (61108 with the other's id) shows matcherQuitTurn and the match stops: the clock
         // no longer times the question out.
         [Theory]

@@ -1811,7 +1811,7 @@ public class GARLENOR_ServerControl_All : IPhotonPeerListener {
 						str_a52104=str_a52104+GARLENOR_tools.matchUserID+int_a21104;
 						}
 						Dictionary<byte, object> parameter52104 = new Dictionary<byte, object>();
-						msgStrPre=str_a52104.Substring(3);
+						msgStrPre=str_a52104.Substring(3+GARLENOR_tools.tableID.Length);
 						parameter52104.Add((byte)254, GARLENOR_tools.ActorNr);
 						parameter52104.Add((byte)110, 52104);
 						parameter52104.Add((byte)250, true);
