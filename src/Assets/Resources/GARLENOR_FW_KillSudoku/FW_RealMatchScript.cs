@@ -755,7 +755,7 @@ public class FW_RealMatchScript : MonoBehaviour
                 }
                 else
                 {
-                    if (i < alName.Count)
+                    if (i - 2 < alName.Count)
                     {
                         string strName = string.Empty;
                         strName = alName[i - 2].ToString();
