@@ -21,6 +21,7 @@ namespace Game.Tests
                 play.Data("package.get.json", "[]");
                 play.Data("package.getAllChildPacket.json", "[]");
                 play.Data("message.getMessage.json", "[]");
+                play.Data("friend.getDefineFriendList.json", "[]");
                 play.Data("match.get.json", "[{\"stat\":\"1\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\",\"questionNum\":\"2\"}]");
                 Directory.CreateDirectory(Path.Combine(play.Dir, "data", "web"));
                 play.Data("web/m.png", "poster");
@@ -43,8 +44,8 @@ namespace Game.Tests
                 Assert.Equal("00:12.50", play.Text("Luser0Value"));
                 Assert.Equal("6 Fay", play.Text("Lscore7Name"));
                 Assert.Equal(" 9 Ivy", GameObject.Find("score_frame0").transform.FindChild("score0Name").GetComponent<TextMesh>().text);
-                play.Server.Send(GameServer.Server.All, 31033, "Ann&&12.5&&0&&Bob&&20&&1&&Cid&&30&&2&&Dan&&40&&3&&");
-                play.Until(() => play.Text("Lscore5Name") == "4 Dan");
+                play.Server.Send(GameServer.Server.All, 31033, "Ann&&12.5&&0&&Bob&&20&&1&&Cid&&30&&2&&Zed&&40&&3&&");
+                play.Until(() => play.Text("Lscore5Name") == "4 Zed");
 
                 play.Key(KeyCode.Return);
                 play.Key(KeyCode.RightArrow);

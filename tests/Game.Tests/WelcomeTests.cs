@@ -7,7 +7,7 @@ namespace Game.Tests
     public class WelcomeTests
     {
         [Fact]
-        public void TheGameStartsJoinsChecksTheVersionAndOpensTheMainSceneWithTheUserAndOneBallPerPacket()
+        public void TheGameStartsJoinsChecksTheVersionAndOpensTheMainSceneWithTheUserTheFriendsAndOneBallPerPacket()
         {
             using (Play play = new Play())
             {
@@ -19,6 +19,9 @@ namespace Game.Tests
                 play.Data("package.getAllChildPacket.json", "[{\"packetId\":\"1\",\"filePath\":\"c1.png\"}]");
                 play.Data("message.getMessage.json", "[{\"notice\":\"Welcome!\",\"isNew\":\"1\"}]");
                 play.Data("match.get.json", "[{\"stat\":\"0\",\"matchId\":\"2\",\"packageId\":\"1\",\"pic\":\"m.png\",\"questionNum\":\"2\"}]");
+                string friend = "FR000000000000000000000000000001";
+                play.Data("friend.getDefineFriendList.json", "[{\"userId\":\"" + friend + "\",\"nickname\":\"Alice\",\"gold\":\"\",\"headID\":null,\"isNew\":\"1\","
+                    + "\"experience\":\"80\",\"draw\":\"0\",\"lost\":\"1\",\"win\":\"4\",\"youdraw\":\"0\",\"youlost\":\"0\",\"youwin\":\"1\"}]");
                 play.Scene("GARLENOR_WelconScene");
 
                 GameServer.ReceivedMessage check = null;
@@ -33,6 +36,11 @@ namespace Game.Tests
                 Assert.Single(GARLENOR_tools.allGARLENOR_ChildPicData[0]);
                 Assert.Equal("0", FW_RealMatchScript.strMatchState);
                 play.Until(() => play.Text("goldNum") == "350");
+
+                GARLENOR_FriendsData alice = Assert.Single(GARLENOR_tools.allFriendsList);
+                Assert.Equal(new[] { friend, "Alice", "0", "0", "1", "4" }, new[] { alice.userID, alice.fNickName, alice.fGold, alice.fHeadID, alice.fIsNew, alice.fTotalWin });
+                play.Server.Send(GARLENOR_tools.ActorNr, 31004, "06normal" + friend + "2&&1&&");
+                play.Until(() => GameObject.Find("agreeDialog") != null);
             }
         }
 

@@ -5,7 +5,7 @@ using LitJson;
 
 // The welcome scene's controller (GARLENOR_WelconScene, on "Main Camera"): connects and joins, checks the
 // version (21017 -> 31017 sets nCase to -20), loads the user, the packets with their star pictures, the child
-// packets, the announcements and the contest (its state, ids and poster), then opens the main scene.
+// packets, the announcements, the contest (its state, ids and poster) and the friends, then opens the main scene.
 public class GARLENOR_WelcomeControl : MonoBehaviour {
 
 	public int nCase = 0;
@@ -157,7 +157,31 @@ public class GARLENOR_WelcomeControl : MonoBehaviour {
 			if (IsWWWOver())
 			{
 				GARLENOR_tools.SaveFile(GARLENOR_tools.filePath_Down, "/" + FW_RealMatchScript.strMatchPath, "png", www.bytes);
+				GetWWW(GARLENOR_tools.urlGetFriendsMSG + GARLENOR_tools.userID, -29);
+			}
+			break;
+		case -29:
+			if (IsWWWOver())
+			{
+				JsonData[] jd = JsonMapper.ToObject<JsonData[]>(www.text);
 				GARLENOR_tools.allFriendsList = new List<GARLENOR_FriendsData>();
+				for (int i = 0; i < jd.Length; i++)
+				{
+					GARLENOR_FriendsData mFriendsData = new GARLENOR_FriendsData();
+					mFriendsData.userID = jd[i]["userId"].ToString();
+					mFriendsData.fNickName = FriendField(jd[i], "nickname", string.Empty);
+					mFriendsData.fGold = FriendField(jd[i], "gold", "0");
+					mFriendsData.fHeadID = FriendField(jd[i], "headID", "0");
+					mFriendsData.fIsNew = FriendField(jd[i], "isNew", "0");
+					mFriendsData.fTotalExp = FriendField(jd[i], "experience", "0");
+					mFriendsData.fTotalDraw = FriendField(jd[i], "draw", "0");
+					mFriendsData.fTotalLose = FriendField(jd[i], "lost", "0");
+					mFriendsData.fTotalWin = FriendField(jd[i], "win", "0");
+					mFriendsData.fYouDraw = FriendField(jd[i], "youdraw", "0");
+					mFriendsData.fYouLose = FriendField(jd[i], "youlost", "0");
+					mFriendsData.fYouWin = FriendField(jd[i], "youwin", "0");
+					GARLENOR_tools.allFriendsList.Add(mFriendsData);
+				}
 				GARLENOR_tools.nameCurentScene = "GARLENOR_MainScene";
 				Application.LoadLevel("GARLENOR_MainScene");
 				nCase = 3;
@@ -191,6 +215,12 @@ public class GARLENOR_WelcomeControl : MonoBehaviour {
 				nCase = 0;
 			}
 		}
+	}
+
+	// A friend's field as the friends screen reads it: a null or empty one gives strEmpty.
+	string FriendField(JsonData jd, string key, string strEmpty)
+	{
+		return jd[key] == null || jd[key].ToString().Equals(string.Empty) ? strEmpty : jd[key].ToString();
 	}
 
 	string StarName(int nIndex)
