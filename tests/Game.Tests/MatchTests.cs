@@ -326,10 +326,11 @@ namespace Game.Tests
 
         // The opponent leaving (61108 with the other's id) shows matcherQuitTurn and the match stops: the clock
         // no longer times the question out.
+        // 61108 with the other's id: the opponent-left notice stops the match; Return leaves to the match type scene.
         [Theory]
         [InlineData(31009, 52104)]
         [InlineData(31006, 52102)]
-        public void TheOpponentLeavingShowsItAndStopsTheMatch(int match, int answer)
+        public void TheOpponentLeavingStopsTheMatchAndItsNoticeLeavesToTheMatchType(int match, int answer)
         {
             using (Play play = new Play())
             {
@@ -340,7 +341,37 @@ namespace Game.Tests
                 play.Until(() => GameObject.Find("matcherQuitTurn") != null);
                 play.Frames(20, 1f);
                 Assert.False(Sent(play, answer));
-                Assert.Equal(match == 31009 ? "GARLENOR_AIGameScene" : "GARLENOR_GameScene_Text", Application.loadedLevelName);
+                play.Key(KeyCode.Return);
+                play.Frames(2);
+                Assert.Equal("FW_ChoiceChildPacketTypeScene", Application.loadedLevelName);
+            }
+        }
+
+        // Escape asks whether to quit: Escape again goes on with the match, Return sends 52108 with the user id and
+        // the server's 61108 with that id ends the match in the statistics.
+        [Theory]
+        [InlineData(31009)]
+        [InlineData(31006)]
+        public void EscapeAsksToQuitAndReturnLeavesTheMatch(int match)
+        {
+            using (Play play = new Play())
+            {
+                Start(play, match, Self);
+                Ready(play, match);
+                Ask(play, 61101, Planets);
+                play.Key(KeyCode.Escape);
+                Assert.NotNull(GameObject.Find("isQuitTurn"));
+                play.Key(KeyCode.Escape);
+                Assert.Null(GameObject.Find("isQuitTurn"));
+                Assert.Null(GameObject.Find("isQuitTurn(Clone)"));
+                Assert.True(Answering());
+                play.Key(KeyCode.Escape);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 52108));
+                Assert.Equal("003T42" + Self, Last(play, 52108));
+                Assert.Null(GameObject.Find("isQuitTurn"));
+                Send(play, 61108, Self);
+                play.Until(() => Application.loadedLevelName == "GARLENOR_TongJiScene");
             }
         }
 

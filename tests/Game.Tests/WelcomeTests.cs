@@ -44,6 +44,29 @@ namespace Game.Tests
             }
         }
 
+        // A newer version (31017 above codeVersion) shows one isDownAPK, even when offered twice: Return opens its
+        // address, Escape quits.
+        [Fact]
+        public void ANewerVersionAsksToDownloadItAndEscapeQuits()
+        {
+            using (Play play = new Play())
+            {
+                play.Scene("GARLENOR_WelconScene");
+                GameServer.ReceivedMessage check = null;
+                play.Until(() => (check = play.Server.Messages().FirstOrDefault(m => m.Id == 21017)) != null);
+                play.Server.Send(check.Actor, 31017, "http://apk.example/game2.apk&&2.0");
+                play.Until(() => GameObject.Find("isDownAPK") != null);
+                play.Server.Send(check.Actor, 31017, "http://apk.example/game2.apk&&2.0");
+                play.Frames(20);
+                play.Key(KeyCode.Return);
+                Assert.Single(play.Log.ToString().Split('\n'), l => l.Trim() == "OpenURL http://apk.example/game2.apk");
+                Assert.False(Engine.Quitting);
+                play.Key(KeyCode.Escape);
+                Assert.True(Engine.Quitting);
+                Assert.Equal("GARLENOR_WelconScene", Application.loadedLevelName);
+            }
+        }
+
         [Fact]
         public void WithNoServerTheWelcomeSceneGivesUpAfterItsTriesWithItsFailedDialog()
         {
