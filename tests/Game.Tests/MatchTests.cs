@@ -347,34 +347,6 @@ namespace Game.Tests
             }
         }
 
-        // Escape asks whether to quit: Escape again goes on with the match, Return sends 52108 with the user id and
-        // the server's 61108 with that id ends the match in the statistics.
-        [Theory]
-        [InlineData(31009)]
-        [InlineData(31006)]
-        public void EscapeAsksToQuitAndReturnLeavesTheMatch(int match)
-        {
-            using (Play play = new Play())
-            {
-                Start(play, match, Self);
-                Ready(play, match);
-                Ask(play, 61101, Planets);
-                play.Key(KeyCode.Escape);
-                Assert.NotNull(GameObject.Find("isQuitTurn"));
-                play.Key(KeyCode.Escape);
-                Assert.Null(GameObject.Find("isQuitTurn"));
-                Assert.Null(GameObject.Find("isQuitTurn(Clone)"));
-                Assert.True(Answering());
-                play.Key(KeyCode.Escape);
-                play.Key(KeyCode.Return);
-                play.Until(() => Sent(play, 52108));
-                Assert.Equal("003T42" + Self, Last(play, 52108));
-                Assert.Null(GameObject.Find("isQuitTurn"));
-                Send(play, 61108, Self);
-                play.Until(() => Application.loadedLevelName == "GARLENOR_TongJiScene");
-            }
-        }
-
         // Waiting with no progress: after 45 s the AI match shows failedDialog, after 60 s the real match shows
         // duishoulikaiDialog (the opponent left); its OK (Return) goes back to the packet.
         [Theory]
@@ -402,12 +374,13 @@ namespace Game.Tests
             }
         }
 
-        // Escape asks isQuitTurn; the server's leave for this player (61108 with the own id) ends the match as
-        // a loss: 21107, no lives left, the statistics.
+        // Escape asks isQuitTurn: Escape again goes on with the match, Return sends the leave (52108 with the user
+        // id); the server's leave for this player (61108 with the own id) ends the match as a loss: 21107, no lives
+        // left, the statistics.
         [Theory]
         [InlineData(31009)]
         [InlineData(31006)]
-        public void EscapeAsksWhetherToQuitAndTheOwnLeaveEndsTheMatchAsALoss(int match)
+        public void EscapeAsksWhetherToQuitReturnSendsTheLeaveAndTheOwnLeaveEndsTheMatchAsALoss(int match)
         {
             using (Play play = new Play())
             {
@@ -415,7 +388,15 @@ namespace Game.Tests
                 Ready(play, match);
                 Ask(play, 61101, Planets);
                 play.Key(KeyCode.Escape);
-                Assert.NotNull(GameObject.Find("isQuitTurn(Clone)"));
+                Assert.NotNull(GameObject.Find("isQuitTurn"));
+                play.Key(KeyCode.Escape);
+                Assert.Null(GameObject.Find("isQuitTurn"));
+                Assert.Null(GameObject.Find("isQuitTurn(Clone)"));
+                Assert.True(Answering());
+                play.Key(KeyCode.Escape);
+                play.Key(KeyCode.Return);
+                play.Until(() => Sent(play, 52108));
+                Assert.Equal("003T42" + Self, Last(play, 52108));
                 Send(play, 61108, Self);
                 play.Until(() => Application.loadedLevelName == "GARLENOR_TongJiScene");
                 play.Until(() => Sent(play, 21107));

@@ -16,7 +16,7 @@ namespace Game.Tests
         static bool tableLoaded;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "garlenor-test-" + Guid.NewGuid().ToString("N"));
         public readonly GameServer.Server Server;
-        public readonly StringWriter Log = new StringWriter();
+        public readonly LogWriter Log = new LogWriter();
 
         public Play()
         {
@@ -26,7 +26,7 @@ namespace Game.Tests
                 tableLoaded = true;
             }
             Directory.CreateDirectory(Path.Combine(Dir, "data"));
-            Console.SetOut(TextWriter.Synchronized(Log));
+            Console.SetOut(Log.Sync = TextWriter.Synchronized(Log));
             Engine.Reset();
             Application.persistentDataPath = Dir;
             Application.streamingAssetsPath = Path.Combine(Dir, "StreamingAssets");
@@ -79,5 +79,13 @@ namespace Game.Tests
             Server.Dispose();
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
+    }
+
+    // What the game printed; read under the lock that the game's threads write it with.
+    public class LogWriter : StringWriter
+    {
+        internal TextWriter Sync;
+
+        public override string ToString() { lock (Sync) return base.ToString(); }
     }
 }
