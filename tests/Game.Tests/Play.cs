@@ -57,8 +57,11 @@ namespace Game.Tests
             DateTime end = DateTime.Now.AddSeconds(seconds);
             while (!done())
             {
-                string log = Log.ToString();
-                Assert.True(DateTime.Now < end, "timed out; the game printed:\n" + log.Substring(Math.Max(0, log.Length - 3000)));
+                if (DateTime.Now >= end)
+                {
+                    string log = Log.ToString();
+                    Assert.Fail("timed out; the game printed:\n" + log.Substring(Math.Max(0, log.Length - 3000)));
+                }
                 Frames(1);
                 System.Threading.Thread.Sleep(5);
             }
