@@ -82,7 +82,8 @@ namespace Game.Tests
             }
         }
 
-        // Add by nickname: Return on addbut opens the dialog; the typed name goes to createByNickname.
+        // Add by nickname: Return on addbut opens the dialog; the typed name goes to createByNickname. Escape closes
+        // the success notice first, then the dialog.
         [Fact]
         public void AddFriendDialogSendsTheTypedNicknameAndShowsAddSucess()
         {
@@ -96,13 +97,19 @@ namespace Game.Tests
                 Engine.Type("Dave");
                 play.Key(KeyCode.DownArrow);
                 play.Key(KeyCode.Return);
-                play.Until(() => GameObject.Find("addsucessTongji(Clone)") != null);
+                play.Until(() => GameObject.Find("addsucessTongji") != null);
                 Assert.Contains("friend.php?action=createByNickname&userId=" + Me + "&nickname=Dave", play.Log.ToString());
                 Assert.Equal("Dave", GameObject.Find("Label").GetComponent<UILabel>().text);
+                play.Key(KeyCode.Escape);
+                Assert.Null(GameObject.Find("addsucessTongji"));
+                Assert.NotNull(GameObject.Find("addfrienddialog"));
+                play.Key(KeyCode.Escape);
+                Assert.Null(GameObject.Find("addfrienddialog"));
             }
         }
 
-        // Names shorter than 3, longer than 7 or one's own are refused before any request; errorNo 1-4 show the reason.
+        // Names shorter than 3, longer than 7 or one's own are refused before any request; errorNo 1-4 show the reason
+        // in one notice, which Return closes without a second request.
         [Fact]
         public void AddFriendRefusesBadNamesBeforeAnyRequestAndShowsWhyTheServerRefused()
         {
@@ -119,12 +126,23 @@ namespace Game.Tests
                 Assert.Equal(0, Requests(play, "friend.php?action=createByNickname"));
 
                 Assert.Null(Confirm(play, "Lee"));
-                play.Until(() => GameObject.Find("addFailTongji(Clone)") != null);
+                play.Until(() => GameObject.Find("addFailTongji") != null);
                 Assert.Contains("createByNickname&userId=" + Me + "&nickname=ZoeLee", play.Log.ToString());
                 Assert.Equal(WordSources.strAddFriendNotes30 + "<color=#ae5da1>ZoeLee</color>\n" + WordSources.strAddFriendNotes31,
-                    GameObject.Find("addFailTongji(Clone)").transform.FindChild("addfailTongjiNotes").GetComponent<TextMesh>().text);
-                Assert.Equal(WordSources.strModifySuccess2, Confirm(play, "Anne"));
+                    GameObject.Find("addFailTongji").transform.FindChild("addfailTongjiNotes").GetComponent<TextMesh>().text);
+                play.Key(KeyCode.Return);
+                play.Frames(2);
+                Assert.Null(GameObject.Find("addFailTongji"));
                 Assert.Equal(1, Requests(play, "friend.php?action=createByNickname"));
+                Assert.Equal("ZoeLee", GameObject.Find("Label").GetComponent<UILabel>().text);
+
+                play.Key(KeyCode.Return);
+                play.Until(() => GameObject.Find("addFailTongji") != null);
+                play.Frames(2);
+                Assert.Equal(1, Engine.Show().Count(l => l.StartsWith("addFailTongji/")));
+                play.Key(KeyCode.Return);
+                Assert.Equal(WordSources.strModifySuccess2, Confirm(play, "Anne"));
+                Assert.Equal(2, Requests(play, "friend.php?action=createByNickname"));
             }
         }
 

@@ -229,8 +229,10 @@ namespace Game.Tests
                 play.Key(KeyCode.Return);
                 play.Until(() => GARLENOR_tools.allFriendsList.Count == 1);
                 Assert.Contains(web + "friend.php?action=create&userId=" + Self + "&friendId=" + Other + " ->", play.Log.ToString());
-                Assert.NotNull(GameObject.Find("addsucessTongji(Clone)"));
+                Assert.NotNull(GameObject.Find("addsucessTongji"));
                 Assert.Equal(Other, GARLENOR_tools.allFriendsList[0].userID);
+                play.Key(KeyCode.Return);
+                Assert.Null(GameObject.Find("addsucessTongji"));
             }
         }
 
@@ -473,7 +475,8 @@ namespace Game.Tests
             }
         }
 
-        // A refused friend request shows addFailTongji and gives the buttons back: Escape still leaves.
+        // A refused friend request shows addFailTongji and gives the buttons back: Escape closes the notice,
+        // and the next one leaves.
         [Fact]
         public void ARefusedFriendRequestShowsItsDialogAndTheScreenCanStillBeLeft()
         {
@@ -484,7 +487,11 @@ namespace Game.Tests
                 play.Until(() => GARLENOR_tools.ExperienceNum == 111);
                 play.Key(KeyCode.LeftArrow);
                 play.Key(KeyCode.Return);
-                play.Until(() => GameObject.Find("addFailTongji(Clone)") != null);
+                play.Until(() => GameObject.Find("addFailTongji") != null);
+                play.Key(KeyCode.Escape);
+                play.Frames(2);
+                Assert.Null(GameObject.Find("addFailTongji"));
+                Assert.Equal("GARLENOR_TongJiScene", Application.loadedLevelName);
                 play.Key(KeyCode.Escape);
                 play.Frames(2);
                 Assert.Equal("FW_ChoiceChildPacketTypeScene", Application.loadedLevelName);
