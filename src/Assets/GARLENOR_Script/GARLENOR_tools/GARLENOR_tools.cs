@@ -391,9 +391,9 @@ public class GARLENOR_tools : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            if (!IsDirectoryExist(Application.streamingAssetsPath + path))
+            if (!IsDirectoryExist(Application.persistentDataPath + path))
             {
-                Directory.CreateDirectory(Application.streamingAssetsPath + path);
+                Directory.CreateDirectory(Application.persistentDataPath + path);
 
             }
         }
@@ -416,7 +416,7 @@ public class GARLENOR_tools : MonoBehaviour
         {
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                File.WriteAllBytes(Application.streamingAssetsPath + path + name, dateByte);
+                File.WriteAllBytes(Application.persistentDataPath + path + name, dateByte);
             }
             else if (Application.platform == RuntimePlatform.Android)
             {
@@ -442,7 +442,7 @@ public class GARLENOR_tools : MonoBehaviour
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            strPath = Application.streamingAssetsPath + pathName + fileName;
+            strPath = Application.persistentDataPath + pathName + fileName;
         }
         else
         {
@@ -464,7 +464,7 @@ public class GARLENOR_tools : MonoBehaviour
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            strPath = Application.streamingAssetsPath + pathName + fileName;
+            strPath = "file://" + Application.persistentDataPath + pathName + fileName;
         }
         else
         {
