@@ -1450,7 +1450,7 @@ public class GARLENOR_HaoyouItemControl1105 : MonoBehaviour
         if (IsUpdel_pal1 != 0)
         {
 
-            if (IsUpdel_pal1 == 2)
+            if (IsUpdel_pal1 == 2 && nCaseAnJian_pre - 2 >= 0 && nCaseAnJian_pre - 2 < GARLENOR_tools.allFriendsList.Count)
             {
 
                 Showdeletedialog(GARLENOR_tools.allFriendsList[nCaseAnJian_pre - 2].fNickName);
