@@ -192,6 +192,18 @@ namespace Game.Tests
             }
         }
 
+        [Fact]
+        public void WithoutItsPosterOnDiskTheLobbyGoesBackToTheMainScene()
+        {
+            using (Play play = new Play())
+            {
+                FW_RealMatchScript.strMacthID = "1";
+                FW_RealMatchScript.strMatchPath = "m.png";
+                play.Scene("FW_RealMatchScene");
+                play.Until(() => Application.loadedLevelName == "GARLENOR_MainScene");
+            }
+        }
+
         // The lobby of contest 1 in the given state, its poster on disk, past its overlay notice.
         static Play Lobby(string state)
         {

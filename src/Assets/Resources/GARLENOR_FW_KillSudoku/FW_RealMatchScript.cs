@@ -268,7 +268,7 @@ public class FW_RealMatchScript : MonoBehaviour
                 break;
             case 4:
                 {
-                    if (www.isDone)
+                    if (www.isDone && www.error == null)
                     {
                         sprite = new Sprite();
                         sprite = Sprite.Create(www.texture, new Rect(0, 0, 1280, 720), new Vector2(0.5f, 0.5f), 100);
