@@ -83,7 +83,7 @@ namespace Game.Tests
         }
 
         // Add by nickname: Return on addbut opens the dialog; the typed name goes to createByNickname. Escape closes
-        // the success notice first, then the dialog.
+        // the success notice first, then the dialog. A request that fails shows failedDialog and is not sent again.
         [Fact]
         public void AddFriendDialogSendsTheTypedNicknameAndShowsAddSucess()
         {
@@ -92,11 +92,7 @@ namespace Game.Tests
                 Setup(play);
                 play.Data("friend.createByNickname.json", "{\"errorNo\":0,\"errorMsg\":\"\"}");
                 Enter(play, "GARLENOR_HaoyouItemScene", false);
-                play.Key(KeyCode.Return);
-                play.Key(KeyCode.UpArrow);
-                Engine.Type("Dave");
-                play.Key(KeyCode.DownArrow);
-                play.Key(KeyCode.Return);
+                AddFriend(play, "Dave");
                 play.Until(() => GameObject.Find("addsucessTongji") != null);
                 Assert.Contains("friend.php?action=createByNickname&userId=" + Me + "&nickname=Dave", play.Log.ToString());
                 Assert.Equal("Dave", GameObject.Find("Label").GetComponent<UILabel>().text);
@@ -105,7 +101,24 @@ namespace Game.Tests
                 Assert.NotNull(GameObject.Find("addfrienddialog"));
                 play.Key(KeyCode.Escape);
                 Assert.Null(GameObject.Find("addfrienddialog"));
+
+                play.Until(() => GameObject.Find("haoyouitemhead2") != null);
+                play.Frames(5);
+                System.IO.File.Delete(System.IO.Path.Combine(play.Dir, "data", "friend.createByNickname.json"));
+                AddFriend(play, "Eve");
+                play.Until(() => GameObject.Find("failedDialog") != null);
+                play.Frames(20);
+                Assert.Equal(2, Requests(play, "friend.php?action=createByNickname"));
             }
+        }
+
+        static void AddFriend(Play play, string name)
+        {
+            play.Key(KeyCode.Return);
+            play.Key(KeyCode.UpArrow);
+            Engine.Type(name);
+            play.Key(KeyCode.DownArrow);
+            play.Key(KeyCode.Return);
         }
 
         // Names shorter than 3, longer than 7 or one's own are refused before any request; errorNo 1-4 show the reason

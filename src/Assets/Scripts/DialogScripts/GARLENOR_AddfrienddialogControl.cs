@@ -138,6 +138,7 @@ public class GARLENOR_AddfrienddialogControl : MonoBehaviour {
 		case 1:
 			if(Time.fixedTime-nTimeAddFriend>fTimeCountAddFriend) {
 				nCaseAddFriend=0;
+				nCase=nextCase;
 				if(failedDialogObj==null) {
 					if(loadingDialogObj!=null) {
 						Destroy(loadingDialogObj);
@@ -148,6 +149,7 @@ public class GARLENOR_AddfrienddialogControl : MonoBehaviour {
 			}
 			if (wwwAddFriend.error != null) {
 				nCaseAddFriend=0;
+				nCase=nextCase;
 				if(failedDialogObj==null) {
 					if(loadingDialogObj!=null) {
 						Destroy(loadingDialogObj);
