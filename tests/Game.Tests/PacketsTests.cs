@@ -134,6 +134,39 @@ namespace Game.Tests
             }
         }
 
+        // Ten child packets: eight cards on the first page, two on the second with their own pictures. Right from the
+        // last card slides to the second page onto its last card; Left from its first card slides back.
+        [Fact]
+        public void MoreThanEightChildPacketsGoOnTheNextPageAndTheArrowsTurnIt()
+        {
+            using (Play play = new Play())
+            {
+                Packet(play);
+                GARLENOR_tools.allGARLENOR_ChildPicData[0].Clear();
+                string cards = "";
+                for (int i = 20; i < 30; i++)
+                {
+                    play.Data("web/c" + i + ".png", "c" + i);
+                    GARLENOR_tools.allGARLENOR_ChildPicData[0].Add(new GARLENOR_ChildPicData { filePath = GARLENOR_tools.allStrWWW2 + "c" + i + ".png" });
+                    cards += i + "&&N" + i + "&&D" + i + "&&5&&";
+                }
+                play.Scene("FW_ChoiceChildPacketScene");
+                play.Server.Send(Wait(play, 21020).Actor, 31020, cards);
+                play.Until(() => GameObject.Find("ChildPacketNote01") != null);
+                play.Frames(60);
+                for (int i = 0; i < 8; i++) play.Key(KeyCode.RightArrow);
+                play.Frames(60);
+                Assert.Equal("N28", play.Text("ChildPacketNote10"));
+                Assert.Equal("c28.png", GameObject.Find("ChildPacketPic10").GetComponent<SpriteRenderer>().sprite.name);
+                Assert.Equal("D29", play.Text("PacketNote"));
+                play.Key(KeyCode.LeftArrow);
+                play.Key(KeyCode.LeftArrow);
+                play.Frames(60);
+                Assert.Equal("D20", play.Text("PacketNote"));
+                Assert.DoesNotContain("Exception", play.Log.ToString());
+            }
+        }
+
         [Fact]
         public void BuyingALockedChildPacketUnlocksItTakesTheGoldAndOpensIt()
         {

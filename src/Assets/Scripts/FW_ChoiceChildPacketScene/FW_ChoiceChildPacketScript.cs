@@ -193,10 +193,10 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 						idxx = 8+(nPageIndex-1)*12+nIdxPage;
 					}
 					loadingGO.renderer.enabled = false;
-					GameObject.Find("ChildPacketPriceBG"+nPageIndex.ToString()+idxx.ToString()).renderer.enabled = false;
-					GameObject.Find("ChildPacketLock"+nPageIndex.ToString()+idxx.ToString()).renderer.enabled = false;
+					GameObject.Find("ChildPacketPriceBG"+nPageIndex.ToString()+nIdxPage.ToString()).renderer.enabled = false;
+					GameObject.Find("ChildPacketLock"+nPageIndex.ToString()+nIdxPage.ToString()).renderer.enabled = false;
 					for(int i=0;i<3;i++){
-						GameObject.Find("ChildPacketPriceNum"+nPageIndex.ToString()+idxx.ToString()+i.ToString()).renderer.enabled = false;
+						GameObject.Find("ChildPacketPriceNum"+nPageIndex.ToString()+nIdxPage.ToString()+i.ToString()).renderer.enabled = false;
 					}
 					GARLENOR_tools.userMoney = (int.Parse(GARLENOR_tools.userMoney) - int.Parse(alPacketID[3][idxx].ToString())).ToString();
 					alHavePacketID[m_nIdxPacketInfo].Add(alPacketID[0][idxx].ToString());
@@ -314,7 +314,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 		if(alPacketID[0].Count <= 8){
 			nPageNum = 1;
 		}else{
-			nPageNum = 1+(alPacketID[0].Count-8)/10+((alPacketID[0].Count-8)%10 == 0 ? 0 : 1);
+			nPageNum = 1+(alPacketID[0].Count-8)/12+((alPacketID[0].Count-8)%12 == 0 ? 0 : 1);
 		}
 		nIdxPage = 0;
 		nPageIndex = 0;
@@ -344,14 +344,14 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 			}else{
 				nMoveMaxIdex = nIdexMax;
 			}
-			nMoveMaxIdex = 4;
+			nMoveMaxIdex = nPageLine;
 			Debug.Log(nMoveMaxIdex);
 			for(int i=0;i<nMaxLine;i++){
 				for(int j=0;j<nMoveMaxIdex;j++){
 					int nIdx = j + i * nPageLine;
 					GameObject ggg = new GameObject();
 					ggg.AddComponent<SpriteRenderer>();
-					if(nIdx < nIdexMax){
+					if(nIdx + PageStart(page) < nIdexMax){
 						ggg.GetComponent<SpriteRenderer>().sprite = CardBG[1];
 					}else{
 						ggg.GetComponent<SpriteRenderer>().sprite = CardBG[2];
@@ -363,7 +363,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 					}
 					ggg.name = "ChildPacketName"+page.ToString()+nIdx.ToString();
 					
-					if(nIdx < nIdexMax){
+					if(nIdx + PageStart(page) < nIdexMax){
 						ggg = (GameObject)Instantiate(GameObject.Find("ChildPacketNote0"));
 						if(i == 0){
 							ggg.transform.position = new Vector3(-5.59f + j * 2 + nMoveInPath + 0.6f, 0.25f, 6.5f);
@@ -455,7 +455,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 						
 						ggg = new GameObject();
 						ggg.AddComponent<SpriteRenderer>();
-						ggg.GetComponent<SpriteRenderer>().sprite = CardFG[i * nMoveMaxIdex + j];
+						ggg.GetComponent<SpriteRenderer>().sprite = CardFG[idxx];
 						if(i == 0){
 							ggg.transform.position = new Vector3(-5 + j * 2 + nMoveInPath, 1f, 6f);
 						}else{
@@ -486,7 +486,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 				ccc.transform.position = vvv;
 				
 				
-				if (i + j * nPageLine < nIdexMax) {
+				if (i + j * nPageLine + PageStart(nPageIndex) < nIdexMax) {
 					ccc = GameObject.Find("ChildPacketNote"+nPageIndex.ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x += 0.3f;
@@ -511,7 +511,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 					}
 				}
 				
-				if (i + j * nPageLine < nIdexMax) {
+				if (i + j * nPageLine + PageStart(nPageIndex) < nIdexMax) {
 					ccc = GameObject.Find("ChildPacketPic"+nPageIndex.ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x += 0.3f;
@@ -541,16 +541,16 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 					vvv = ccc.transform.position;
 					vvv.x += 0.3f;
 					ccc.transform.position = vvv;
-					ccc = GameObject.Find("ChildPacketPriceBG"+nPageIndex.ToString()+(i + j * nPageLine).ToString());
+					ccc = GameObject.Find("ChildPacketPriceBG"+(nPageIndex-1).ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x += 0.3f;
 					ccc.transform.position = vvv;
-					ccc = GameObject.Find("ChildPacketLock"+nPageIndex.ToString()+(i + j * nPageLine).ToString());
+					ccc = GameObject.Find("ChildPacketLock"+(nPageIndex-1).ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x += 0.3f;
 					ccc.transform.position = vvv;
 					for(int k=0;k<3;k++){
-						ccc = GameObject.Find("ChildPacketPriceNum"+nPageIndex.ToString()+(i + j * nPageLine).ToString()+k.ToString());
+						ccc = GameObject.Find("ChildPacketPriceNum"+(nPageIndex-1).ToString()+(i + j * nPageLine).ToString()+k.ToString());
 						vvv = ccc.transform.position;
 						vvv.x += 0.3f;
 						ccc.transform.position = vvv;
@@ -600,7 +600,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 				ccc.transform.position = vvv;
 				
 				
-				if (i + j * nPageLine < nIdexMax) {
+				if (i + j * nPageLine + PageStart(nPageIndex) < nIdexMax) {
 					ccc = GameObject.Find("ChildPacketNote"+nPageIndex.ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x -= 0.3f;
@@ -625,7 +625,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 					}
 				}
 				
-				if (i + j * nPageLine < nIdexMax) {
+				if (i + j * nPageLine + PageStart(nPageIndex) < nIdexMax) {
 					ccc = GameObject.Find("ChildPacketPic"+nPageIndex.ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x -= 0.3f;
@@ -645,7 +645,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 				vvv.x -= 0.3f;
 				ccc.transform.position = vvv;
 				
-				if (i + j * nPageLine < nIdexMax) {
+				if (i + j * nPageLine + PageStart(nPageIndex+1) < nIdexMax) {
 					ccc = GameObject.Find("ChildPacketNote"+(nPageIndex+1).ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x -= 0.3f;
@@ -654,23 +654,23 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 					vvv = ccc.transform.position;
 					vvv.x -= 0.3f;
 					ccc.transform.position = vvv;
-					ccc = GameObject.Find("ChildPacketPriceBG"+nPageIndex.ToString()+(i + j * nPageLine).ToString());
+					ccc = GameObject.Find("ChildPacketPriceBG"+(nPageIndex+1).ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x -= 0.3f;
 					ccc.transform.position = vvv;
-					ccc = GameObject.Find("ChildPacketLock"+nPageIndex.ToString()+(i + j * nPageLine).ToString());
+					ccc = GameObject.Find("ChildPacketLock"+(nPageIndex+1).ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x -= 0.3f;
 					ccc.transform.position = vvv;
 					for(int k=0;k<3;k++){
-						ccc = GameObject.Find("ChildPacketPriceNum"+nPageIndex.ToString()+(i + j * nPageLine).ToString()+k.ToString());
+						ccc = GameObject.Find("ChildPacketPriceNum"+(nPageIndex+1).ToString()+(i + j * nPageLine).ToString()+k.ToString());
 						vvv = ccc.transform.position;
 						vvv.x -= 0.3f;
 						ccc.transform.position = vvv;
 					}
 				}
 				
-				if (i + j * nPageLine < nIdexMax) {
+				if (i + j * nPageLine + PageStart(nPageIndex+1) < nIdexMax) {
 					ccc = GameObject.Find("ChildPacketPic"+(nPageIndex+1).ToString()+(i + j * nPageLine).ToString());
 					vvv = ccc.transform.position;
 					vvv.x -= 0.3f;
@@ -777,6 +777,9 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 	}
 	//=======按鍵事件======
 	void Control(){
+		if(nIdxPage + PageStart(nPageIndex) >= nIdexMax){
+			nIdxPage = nIdexMax - PageStart(nPageIndex) - 1;
+		}
 		if (nIdxPage >= 0) {	//一般選項
 			//=book info
 			int idxx;
@@ -875,15 +878,15 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 			}
 			
 			if(nIdxPage < nPageLine){
-				if(nIdexMax > nIdxPage+1){
+				if(nIdexMax > PageStart(nPageIndex)+nIdxPage+1){
 					nIdxPage ++;
 				}
 			}else{
 				int mmm;
-				if(nIdexMax > 2*nPageLine){
+				if(nIdexMax - PageStart(nPageIndex) > 2*nPageLine){
 					mmm = 2*nPageLine;
 				}else{
-					mmm = nIdexMax;
+					mmm = nIdexMax - PageStart(nPageIndex);
 				}
 				if(nIdxPage+1 > mmm-1){
 					if(nPageIndex+1 < nPageNum){
@@ -907,8 +910,8 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 					nIdxPage -= nPageLine;
 				}else{
 					nIdxPage += nPageLine;
-					if(nIdxPage >= nIdexMax){
-						nIdxPage = nIdexMax-1;
+					if(nIdxPage + PageStart(nPageIndex) >= nIdexMax){
+						nIdxPage = nIdexMax - PageStart(nPageIndex) - 1;
 					}
 				}
 			}else if (IsUpKey(KeyCode.DownArrow) == 1) {	//down control
@@ -921,8 +924,8 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 						//隨機最前面是不能往下的
 					}else{
 						nIdxPage += nPageLine;
-						if(nIdxPage >= nIdexMax){
-							nIdxPage = nIdexMax-1;
+						if(nIdxPage + PageStart(nPageIndex) >= nIdexMax){
+							nIdxPage = nIdexMax - PageStart(nPageIndex) - 1;
 						}
 					}
 				}else{
@@ -931,7 +934,7 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 			}
 		}
 		//=================================
-		for (int i = 0; i< nIdexMax; i++ ) {
+		for (int i = 0; i < 2*nPageLine && i + PageStart(nPageIndex) < nIdexMax; i++ ) {
 			if (nIdxPage != i) {
 				GameObject.Find("ChildPacketName"+nPageIndex.ToString()+i.ToString()).GetComponent<SpriteRenderer>().sprite = CardBG[1];
 				GameObject.Find("ChildPacketNote"+nPageIndex.ToString()+i.ToString()).GetComponent<TextMesh>().color = new Color(242f/255f, 128f/255f, 128f/255f);
@@ -963,6 +966,9 @@ public class FW_ChoiceChildPacketScript : MonoBehaviour {
 			GameObject.Find(strBGName[i]).transform.position = vvv;;
 		}
 		GameObject.Find("fight_light").transform.Rotate(new Vector3(0,0,0.2f));
+	}
+	private int PageStart(int page){
+		return page == 0 ? 0 : 8+(page-1)*12;
 	}
 	//======== 判斷輸入事件 =====================
 	public int IsUpKey(KeyCode key) {
