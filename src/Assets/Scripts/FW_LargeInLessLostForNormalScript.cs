@@ -106,7 +106,7 @@ public class FW_LargeInLessLostForNormalScript : MonoBehaviour
                 strTemp = string.Empty;
             }
         }
-        if (alMsg.Count < 5)
+        if (alMsg.Count < 6)
         {
             nCase = 15;
             mGARLENOR_ServerControl_All.SendMsg(21015);
@@ -344,7 +344,7 @@ public class FW_LargeInLessLostForNormalScript : MonoBehaviour
             }
             if (nSelectAnswerIdx - 1 < 0)
             {
-				nSelectAnswerIdx = int.Parse(alMsg[4].ToString()) - 1;
+				nSelectAnswerIdx = System.Math.Min(int.Parse(alMsg[4].ToString()), 4) - 1;
             }
             else
             {
@@ -358,7 +358,7 @@ public class FW_LargeInLessLostForNormalScript : MonoBehaviour
                 asPPP[1].Stop();
                 asPPP[1].Play();
             }
-            if (nSelectAnswerIdx + 1 >= int.Parse(alMsg[4].ToString()))
+            if (nSelectAnswerIdx + 1 >= System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
             {
                 nSelectAnswerIdx = 0;
             }
@@ -367,7 +367,7 @@ public class FW_LargeInLessLostForNormalScript : MonoBehaviour
                 nSelectAnswerIdx++;
             }
         }
-        for (int i = 0; i < int.Parse(alMsg[4].ToString()); i++)
+        for (int i = 0; i < System.Math.Min(int.Parse(alMsg[4].ToString()), 4); i++)
         {
             if (i == nSelectAnswerIdx)
             {
@@ -847,7 +847,7 @@ public class FW_LargeInLessLostForNormalScript : MonoBehaviour
     
     void ShowAnswer()
     {
-		if(nShowAnswerIndex < int.Parse(alMsg[4].ToString()))
+		if(nShowAnswerIndex < System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
 		{
             if (fShowAnswerAngel < 1.0f)
             {
@@ -1060,6 +1060,7 @@ public class FW_LargeInLessLostForNormalScript : MonoBehaviour
             Debug.Log("跳转显示错误叉叉");
             nWrongNum++;
             nErroeEffectForward = 1;
+            fErrorY = GameObject.Find("Main Camera").transform.position.y;
             nErroeCount = 0;
             fSingleStartTime = -1;
             nCase = 5;
