@@ -136,7 +136,7 @@ public class FW_LargeInMinForNormalScript : MonoBehaviour
 			}
 		}
 
-		if (alMsg.Count < 5)
+		if (alMsg.Count < 6)
 		{
 			nCase = 15;
 			mGARLENOR_ServerControl_All.SendMsg(21015);
@@ -423,7 +423,7 @@ public class FW_LargeInMinForNormalScript : MonoBehaviour
 			}
 			if (nSelectAnswerIdx - 1 < 0)
 			{
-				nSelectAnswerIdx = int.Parse(alMsg[4].ToString()) - 1;
+				nSelectAnswerIdx = System.Math.Min(int.Parse(alMsg[4].ToString()), 4) - 1;
 			}
 			else
 			{
@@ -437,7 +437,7 @@ public class FW_LargeInMinForNormalScript : MonoBehaviour
 				asPPP[1].Stop();
 				asPPP[1].Play();
 			}
-			if (nSelectAnswerIdx + 1 >= int.Parse(alMsg[4].ToString()))
+			if (nSelectAnswerIdx + 1 >= System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
 			{
 				nSelectAnswerIdx = 0;
 			}
@@ -447,7 +447,7 @@ public class FW_LargeInMinForNormalScript : MonoBehaviour
 			}
 		}
 		
-		for (int i = 0; i < int.Parse(alMsg[4].ToString()); i++)
+		for (int i = 0; i < System.Math.Min(int.Parse(alMsg[4].ToString()), 4); i++)
 		{
 			if (i != nSelectAnswerIdx)
 			{
@@ -949,7 +949,7 @@ public class FW_LargeInMinForNormalScript : MonoBehaviour
 
 	void ShowAnswer()
 	{
-		if (nShowAnswerIndex < int.Parse(alMsg[4].ToString()))
+		if (nShowAnswerIndex < System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
 		{
 			if (fShowAnswerAngel < 1f)
 			{
