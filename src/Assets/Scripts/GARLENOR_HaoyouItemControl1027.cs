@@ -145,6 +145,10 @@ public class GARLENOR_HaoyouItemControl1027 : MonoBehaviour
 		case 1://界面切换动作结束，本阶段允许操作
 			if(loadingDialogObj != null)
 			{
+				if(hasNewFriend)
+				{
+					GetFriendsMSG(7);
+				}
 				return;
 			}
 			else
@@ -285,6 +289,7 @@ public class GARLENOR_HaoyouItemControl1027 : MonoBehaviour
 					Disablefriendadddialog();
 				}
 				ShowFriendMsg(nCaseAnJian - 2);
+				hasNewFriend = false;
 				nCase = -1;
 			}
 			break;
