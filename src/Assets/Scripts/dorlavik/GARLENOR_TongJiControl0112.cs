@@ -422,10 +422,12 @@ public class GARLENOR_TongJiControl0112 : MonoBehaviour {
 					_addNum *= 1f;
 				}
 			} else {
-				GameObject.Find ("pingjunyongshi").GetComponent<TextMesh> ().text = (int)(GARLENOR_tools.datizongshijian_self / GARLENOR_tools.datishuliang) + "";
+				GameObject.Find ("pingjunyongshi").GetComponent<TextMesh> ().text = "0";
 				_addNum *= 1f;
 			}
-		if(GARLENOR_tools.datizongshijian_self/GARLENOR_tools.datishuliang >= 10)
+		if(GARLENOR_tools.datishuliang <= 0)
+		{
+		}else if(GARLENOR_tools.datizongshijian_self/GARLENOR_tools.datishuliang >= 10)
 		{
 			GameObject.Find("pingjunyongshi").GetComponent<TextMesh>().text=(int)(GARLENOR_tools.datizongshijian_self/GARLENOR_tools.datishuliang)+"";
 			
@@ -1023,6 +1025,7 @@ public class GARLENOR_TongJiControl0112 : MonoBehaviour {
 			if(Time.fixedTime - nTimeGetFriendsMSG >  fTimeCountGetFriendsMSG)
 			{
 				nCaseGetFriendsMSG = 0;
+				nCase = nextCase;
 				if(loadingDialogObj != null)
 				{
 					Destroy(loadingDialogObj);
@@ -1038,6 +1041,7 @@ public class GARLENOR_TongJiControl0112 : MonoBehaviour {
 			if(wwwGetFriendsMSG.error != null)
 			{
 				nCaseGetFriendsMSG = 0;
+				nCase = nextCase;
 				if(loadingDialogObj != null)
 				{
 					Destroy(loadingDialogObj);
@@ -1199,6 +1203,7 @@ public class GARLENOR_TongJiControl0112 : MonoBehaviour {
 			if(Time.fixedTime - nTimeAddFriend >  fTimeCountAddFriend)
 			{
 				nCaseAddFriend = 0;
+				nCase = 7;
 				if(loadingDialogObj != null)
 				{
 					Destroy(loadingDialogObj);
@@ -1214,6 +1219,7 @@ public class GARLENOR_TongJiControl0112 : MonoBehaviour {
 			if(wwwAddFriend.error != null)
 			{
 				nCaseAddFriend = 0;
+				nCase = 7;
 				if(loadingDialogObj != null)
 				{
 					Destroy(loadingDialogObj);
@@ -1240,6 +1246,11 @@ public class GARLENOR_TongJiControl0112 : MonoBehaviour {
 				}else
 				{
 					nCaseAddFriend = 0;
+					nCase = 7;
+					if(loadingDialogObj != null)
+					{
+						Destroy(loadingDialogObj);
+					}
 					if(addFailTongjiObj == null)
 					{
 						addFailTongjiObj =(GameObject)Instantiate(Resources.Load("addFailTongji"));
@@ -1451,13 +1462,13 @@ public class GARLENOR_TongJiControl0112 : MonoBehaviour {
 			if(sgOrdz == 0)
 			{
 				//==============计入答题模式的分数=======================
-				wwwAddScore2 = new WWW(GARLENOR_tools.allStrWWW+GARLENOR_tools.urlAddScore+GARLENOR_tools.userID+"&packageId="+GARLENOR_tools.questionNormalId+"&addScore="+int.Parse(GameObject.Find("defen").GetComponent<TextMesh>().text)
+				wwwAddScore2 = new WWW(GARLENOR_tools.allStrWWW+GARLENOR_tools.urlAddScore+GARLENOR_tools.matchUserID+"&packageId="+GARLENOR_tools.questionNormalId+"&addScore="+int.Parse(GameObject.Find("defen").GetComponent<TextMesh>().text)
 				                      +"&mode=dz");
 				
 			}else
 			{
 				//==============计入闯关模式的分数=======================
-				wwwAddScore2 = new WWW(GARLENOR_tools.allStrWWW+GARLENOR_tools.urlAddScoreMatch+GARLENOR_tools.questionNormalId+"&matchId=2&userId="+GARLENOR_tools.userID+"&score="+int.Parse(GameObject.Find("defen").GetComponent<TextMesh>().text));
+				wwwAddScore2 = new WWW(GARLENOR_tools.allStrWWW+GARLENOR_tools.urlAddScoreMatch+GARLENOR_tools.questionNormalId+"&matchId=2&userId="+GARLENOR_tools.matchUserID+"&score="+int.Parse(GameObject.Find("defen").GetComponent<TextMesh>().text));
 			}
 			
 			Debug.Log (GARLENOR_tools.questionNormalChildId+"====wwwAddScore2.url===="+wwwAddScore2.url);
