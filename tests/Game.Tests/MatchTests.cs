@@ -146,6 +146,19 @@ namespace Game.Tests
             }
         }
 
+        // A question that comes without its answers (five fields) is asked for again at once.
+        [Fact]
+        public void AQuestionWithoutItsAnswersIsAskedForAgain()
+        {
+            using (Play play = new Play())
+            {
+                Start(play, 31006, Self);
+                Ready(play, 31006);
+                Send(play, 61101, "N&&Two plus two?&&x&&y&&2&&");
+                play.Until(() => Sent(play, 52107, 2));
+            }
+        }
+
         [Theory]
         [InlineData(31009)]
         [InlineData(31006)]

@@ -1545,9 +1545,10 @@ public class GARLENOR_GameSceneControl_Text : MonoBehaviour
 			}
 		}
 
-		if(alMsg.Count<5)
+		if(alMsg.Count<6)
 		{
 			mGARLENOR_ServerControl_All.SendMsg(52107);
+			return;
 		}
 		
 		//标题首次赋值	
