@@ -138,7 +138,7 @@ public class FW_MatchPlayScript : MonoBehaviour {
                 strT = string.Empty;
             }
         }
-        if (alMsg.Count < 5) {
+        if (alMsg.Count < 6) {
             fTime = Time.time;
             nCase = 15;
             mGARLENOR_ServerControl_All.SendMsg (21015);
@@ -176,18 +176,18 @@ public class FW_MatchPlayScript : MonoBehaviour {
         while (nSingleNum + 1 <= strQuestion.Length) {
             string strChar = strQuestion.Substring (nSingleNum, 1);
             if (System.Text.RegularExpressions.Regex.IsMatch (strChar, "[，。；？~！：‘“”’【】（）\\u4e00-\\u9fbb]")) {
-                if (nLineSingleNum + 2 < 32) {
+                if (nLineSingleNum + 2 <= 32) {
                     nLineSingleNum += 2;
                 } else {
                     Debug.Log(GameObject.Find ("QuestionTitle" + (nLine + 1).ToString ()).GetComponent<TextMesh> ().text);
-                    nLineSingleNum = 0;nLine++;
+                    nLineSingleNum = 2;nLine++;
                 }
             } else {
-                if (nLineSingleNum + 1 < 32) {
+                if (nLineSingleNum + 1 <= 32) {
                     nLineSingleNum++;
                 } else {
                     Debug.Log(GameObject.Find ("QuestionTitle" + (nLine + 1).ToString ()).GetComponent<TextMesh> ().text);
-                    nLineSingleNum = 0;nLine++;
+                    nLineSingleNum = 1;nLine++;
                 }
             }
             xxx = GameObject.Find ("QuestionTitle" + (nLine + 1).ToString ());
