@@ -82,7 +82,7 @@ public class GARLENOR_ToolsLoadAllUIs  {
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            strPath = Application.persistentDataPath.Substring(0, Application.persistentDataPath.Length - 9) + "/Library/Caches";
+            strPath = "file://" + Application.persistentDataPath.Substring(0, Application.persistentDataPath.Length - 9) + "/Library/Caches/" + pathName + "/" + fileName + ".unity3d";
 
 
         }
