@@ -245,7 +245,7 @@ public class FW_SettingScript : MonoBehaviour
 			}
 			if(nSelectIdx - 1 < 0)
 			{
-				nSelectIdx = 4;
+				nSelectIdx = 5;
 			}
 			else
 			{
@@ -259,7 +259,7 @@ public class FW_SettingScript : MonoBehaviour
 				asPPP[1].Stop();				
 				asPPP[1].Play();
 			}
-			if(nSelectIdx + 1 > 4)
+			if(nSelectIdx + 1 > 5)
 			{
 				nSelectIdx = 0;
 			}

@@ -41,7 +41,21 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ReturnOnTheLastEntryChangesTheAvatarAndTheTypedName()
+        public void UpFromTheFirstEntryReachesTheLastWhoseReturnLogsOutToTheWelcome()
+        {
+            using (Play play = new Play())
+            {
+                play.Scene("FW_SettingScene");
+                play.Frames(2);
+                play.Key(KeyCode.UpArrow);
+                play.Key(KeyCode.Return);
+                play.Frames(2);
+                Assert.Equal("GARLENOR_WelconScene", Application.loadedLevelName);
+            }
+        }
+
+        [Fact]
+        public void ReturnOnTheAvatarEntryChangesTheAvatarAndTheTypedName()
         {
             using (Play play = new Play())
             {
@@ -152,6 +166,7 @@ namespace Game.Tests
             GARLENOR_tools.userName = "Player1";
             play.Scene("FW_SettingScene");
             play.Frames(2);
+            play.Key(KeyCode.UpArrow);
             play.Key(KeyCode.UpArrow);
             play.Key(KeyCode.Return);
             Assert.NotNull(GameObject.Find("modifynameandheaddialog"));
