@@ -110,7 +110,7 @@ public class FW_LargeInHeartShotForNormalScript : MonoBehaviour
 				strItem = string.Empty;
 			}
 		}
-		if(alMsg.Count < 5)
+		if(alMsg.Count < 6)
 		{
 			nCase = 15;
 			mGARLENOR_ServerControl_All.SendMsg(21015);
@@ -399,7 +399,7 @@ public class FW_LargeInHeartShotForNormalScript : MonoBehaviour
 			}
 			if(nSelectAnswerIdx-1<0)
 			{
-				nSelectAnswerIdx = int.Parse(alMsg[4].ToString())-1;
+				nSelectAnswerIdx = System.Math.Min(int.Parse(alMsg[4].ToString()), 4)-1;
 			}
 			else
 			{
@@ -414,7 +414,7 @@ public class FW_LargeInHeartShotForNormalScript : MonoBehaviour
 				asPPP[1].Stop();
 				asPPP[1].Play();
 			}
-			if(nSelectAnswerIdx+1>=int.Parse(alMsg[4].ToString()))
+			if(nSelectAnswerIdx+1>=System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
 			{
 				nSelectAnswerIdx = 0;
 			}
@@ -425,7 +425,7 @@ public class FW_LargeInHeartShotForNormalScript : MonoBehaviour
 		}
 		
 		// 光圈
-		for(int i=0; i<int.Parse(alMsg[4].ToString()); i++)
+		for(int i=0; i<System.Math.Min(int.Parse(alMsg[4].ToString()), 4); i++)
 		{
 			if(i!=nSelectAnswerIdx)
 			{
@@ -940,7 +940,7 @@ public class FW_LargeInHeartShotForNormalScript : MonoBehaviour
 	/// </summary>
 	private void ShowAnswer()
 	{
-		if(nShowAnswerIndex < int.Parse(alMsg[4].ToString()))
+		if(nShowAnswerIndex < System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
 		{
 			if(fShowAnswerAngel<1f)
 			{
