@@ -597,6 +597,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ScoreScreenGoesOnWhenTheUserLookupFails()
+        {
+            using (Play play = new Play())
+            {
+                GARLENOR_tools.userID = U;
+                GARLENOR_tools.userHeadID = "2";
+                play.Data("user.updateExperience.json", "{}");
+                FW_ScoreScript.m_nStarNum = 2;
+                FW_ScoreScript.m_nIndexType = 1;
+                FW_ScoreScript.m_nGold = 330;
+                FW_ScoreScript.m_strPersonName = "Lily";
+                play.Scene("FW_ScoreScene");
+                play.Until(() => play.Text("GoldSum_Label") == "+ 15");
+                Assert.DoesNotContain("action=updateAct", play.Log.ToString());
+            }
+        }
+
+        [Fact]
         public void EndlessScoreScreenShowsTheCountAndRankSendsTheExperienceAndPlaysAgain()
         {
             using (Play play = new Play())

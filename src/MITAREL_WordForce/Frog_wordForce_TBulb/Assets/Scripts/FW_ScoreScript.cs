@@ -48,7 +48,7 @@ public class FW_ScoreScript : MonoBehaviour {
 		switch(nCase)
 		{
 		case 0:
-			if (www.isDone == true)
+			if (www.isDone == true && www.error == null)
 			{
 				JsonData[] json = JsonMapper.ToObject<JsonData[]>(www.text);
 				if (System.Int32.Parse(json[0]["ACTstage"+m_nIndexType.ToString()].ToString()) >= 0)
