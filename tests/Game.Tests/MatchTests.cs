@@ -418,6 +418,7 @@ namespace Game.Tests
                 Assert.Equal("0", GARLENOR_tools.userLife);
                 play.Frames(1);
                 Assert.True(play.Shown("VS_win [compeleteresult_2]"));
+                Assert.Equal("0", play.Text("pingjunyongshi"));
             }
         }
 
@@ -534,8 +535,8 @@ namespace Game.Tests
             }
         }
 
-        // Against the AI, play again answers itself after 1 to 4 s: mostly it agrees and asks for a new AI match
-        // (21009), one time in five it refuses with notAgreeDialog.
+        // Against the AI, the statistics also send the AI's score under its id. Play again answers itself after 1 to
+        // 4 s: mostly it agrees and asks for a new AI match (21009), one time in five it refuses with notAgreeDialog.
         [Fact]
         public void PlayAgainAgainstTheAiAgreesWithANewAiMatchOrRefuses()
         {
@@ -543,6 +544,7 @@ namespace Game.Tests
             {
                 Statistics(play, true);
                 play.Until(() => GARLENOR_tools.ExperienceNum == 111 && GARLENOR_tools.ActorNr > 0);
+                play.Until(() => play.Log.ToString().Contains("web: GET /answer/package.php?action=addScore&userId=" + Other + "&packageId=7&addScore=21&mode=dz ->"));
                 play.Key(KeyCode.Return);
                 Assert.NotNull(GameObject.Find("yaoqingdaojishi"));
                 play.Frames(100);

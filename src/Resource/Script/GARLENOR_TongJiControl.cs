@@ -526,9 +526,12 @@ public class GARLENOR_TongJiControl : MonoBehaviour
         }
         else
         {
-            GameObject.Find("pingjunyongshi").GetComponent<TextMesh>().text = (int)(GARLENOR_tools.datizongshijian_self / GARLENOR_tools.datishuliang) + string.Empty;
+            GameObject.Find("pingjunyongshi").GetComponent<TextMesh>().text = "0";
         }
-        if (GARLENOR_tools.datizongshijian_self / GARLENOR_tools.datishuliang >= 10f)
+        if (GARLENOR_tools.datishuliang <= 0)
+        {
+        }
+        else if (GARLENOR_tools.datizongshijian_self / GARLENOR_tools.datishuliang >= 10f)
         {
             GameObject.Find("pingjunyongshi").GetComponent<TextMesh>().text = (int)(GARLENOR_tools.datizongshijian_self / GARLENOR_tools.datishuliang) + string.Empty;
         }
@@ -1141,6 +1144,7 @@ public class GARLENOR_TongJiControl : MonoBehaviour
                 if (((Time.fixedTime - nTimeGetFriendsMSG) > fTimeCountGetFriendsMSG))//超时
                 {
                     nCaseGetFriendsMSG = 0;
+                    nCase = nextCase;
                     if (loadingDialogObj != null)
                     {
                         Destroy(loadingDialogObj);
@@ -1153,6 +1157,7 @@ public class GARLENOR_TongJiControl : MonoBehaviour
                 else if (wwwGetFriendsMSG.error != null)
                 {
                     nCaseGetFriendsMSG = 0;
+                    nCase = nextCase;
                     if (loadingDialogObj != null)
                     {
                         Destroy(loadingDialogObj);
@@ -1529,7 +1534,7 @@ public class GARLENOR_TongJiControl : MonoBehaviour
                 if (sgOrdz == 0)
                 {
                     wwwAddScore2 = new WWW(GARLENOR_tools.allStrWWW + GARLENOR_tools.urlAddScore
-                            + GARLENOR_tools.userID + "&packageId="
+                            + GARLENOR_tools.matchUserID + "&packageId="
                             + GARLENOR_tools.questionNormalId + "&addScore="
 
                             + int.Parse(GameObject.Find("total").GetComponent<TextMesh>().text
@@ -1541,7 +1546,7 @@ public class GARLENOR_TongJiControl : MonoBehaviour
                             + GARLENOR_tools.questionNormalId
                             + "&matchId=2"
                             + "&userId="
-                            + GARLENOR_tools.userID
+                            + GARLENOR_tools.matchUserID
                             + "&score="
                             + int.Parse(GameObject.Find("total").GetComponent<TextMesh>().text));
                 }
