@@ -444,6 +444,25 @@ namespace Game.Tests
             }
         }
 
+        // The title is cut to 64 characters; 64 wide ones fill the four title lines, 16 on each.
+        [Fact]
+        public void FightUntilShowsAWholeTitleOf64WideCharactersOnItsFourLines()
+        {
+            using (Play play = new Play())
+            {
+                Cards(play, "11", "12");
+                play.Key(KeyCode.LeftArrow);
+                play.Key(KeyCode.Return);
+                play.Frames(2);
+                Table(play);
+                play.Until(() => Count(play, 21015) > 0);
+                string title = new string('字', 64);
+                play.Server.Send(GARLENOR_tools.ActorNr, 31015, "q1&&" + title + "&&-&&-&&4&&Adam&&Adam&&Eve&&Cain&&Abel&&");
+                play.Until(() => play.Text("QuestionTitle1").Length > 0);
+                Assert.Equal(title, play.Text("QuestionTitle1") + play.Text("QuestionTitle2") + play.Text("QuestionTitle3") + play.Text("QuestionTitle4"));
+            }
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(1)]

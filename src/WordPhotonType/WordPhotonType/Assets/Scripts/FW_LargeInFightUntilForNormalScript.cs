@@ -163,7 +163,7 @@ public class FW_LargeInFightUntilForNormalScript : MonoBehaviour {
             }
         }
 
-        if(alMsg.Count < 5) {
+        if(alMsg.Count < 6) {
             fTime = Time.time;
             nCase = 15;
             mGARLENOR_ServerControl_All.SendMsg(21015);
@@ -206,19 +206,19 @@ public class FW_LargeInFightUntilForNormalScript : MonoBehaviour {
         for (k = 0; k + 1 <= strTitleContent.Length; k++) {
             string c = strTitleContent.Substring(k, 1);
             if(Regex.IsMatch(c, "[，。；？~！：‘“”’【】（）\\u4e00-\\u9fbb]")) {  // 中文
-                if(l + 2 < 32) {
+                if(l + 2 <= 32) {
                     l += 2;
                 } else {
                     Debug.Log(GameObject.Find("QuestionTitle" + (j+1).ToString()).GetComponent<TextMesh>().text);
-                    l = 0;
+                    l = 2;
                     j++;
                 }
             } else {
-                if(l + 1 < 32) {
+                if(l + 1 <= 32) {
                     l++;
                 } else {
                     Debug.Log(GameObject.Find("QuestionTitle" + (j+1).ToString()).GetComponent<TextMesh>().text);
-                    l = 0;
+                    l = 1;
                     j++;
                 }
             }
@@ -657,7 +657,7 @@ public class FW_LargeInFightUntilForNormalScript : MonoBehaviour {
 	            asPPP[1].Play();
 			}
 			if(nSelectAnswerIdx - 1  < 0) {
-				nSelectAnswerIdx = int.Parse(alMsg[4].ToString()) - 1;
+				nSelectAnswerIdx = System.Math.Min(int.Parse(alMsg[4].ToString()), 4) - 1;
 			}else {
 				nSelectAnswerIdx--;
 			}
@@ -668,7 +668,7 @@ public class FW_LargeInFightUntilForNormalScript : MonoBehaviour {
                 asPPP[1].Stop();
                 asPPP[1].Play();
             }
-            if (nSelectAnswerIdx + 1 >= int.Parse(alMsg[4].ToString()))
+            if (nSelectAnswerIdx + 1 >= System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
             {
                 nSelectAnswerIdx = 0;
             }
@@ -678,7 +678,7 @@ public class FW_LargeInFightUntilForNormalScript : MonoBehaviour {
             }
         }
 
-        for(int indx = 0; indx < int.Parse(alMsg[4].ToString()); indx++) {
+        for(int indx = 0; indx < System.Math.Min(int.Parse(alMsg[4].ToString()), 4); indx++) {
             if(indx != nSelectAnswerIdx) {
                 GameObject.Find("answer_frame_yellow" + indx).renderer.enabled = false;
                 GameObject.Find("answer_frame_white" + indx).renderer.enabled = true;
@@ -1188,7 +1188,7 @@ public class FW_LargeInFightUntilForNormalScript : MonoBehaviour {
         }
     }
     private void ShowAnswer() {
-		if(nShowAnswerIndex < int.Parse(alMsg[4].ToString())) {
+		if(nShowAnswerIndex < System.Math.Min(int.Parse(alMsg[4].ToString()), 4)) {
             if(fShowAnswerAngel < 1f) {
                 GameObject t_obj = GameObject.Find("answer_frame_grey" + nShowAnswerIndex);
 			    Quaternion q = t_obj.transform.localRotation;
