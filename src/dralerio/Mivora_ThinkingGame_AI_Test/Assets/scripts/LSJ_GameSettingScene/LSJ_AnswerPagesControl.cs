@@ -187,7 +187,7 @@ public class GARLENOR_AnswerPagesControl : MonoBehaviour
 					break;
 					}
 				}
-				if(i >= GARLENOR_tools.allGARLENOR_PacketInfo.Count-1 && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"0")!=null && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"1")!=null && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"2")!=null)
+				if(GARLENOR_tools.allGARLENOR_PacketInfo.Count == 0 || (i >= GARLENOR_tools.allGARLENOR_PacketInfo.Count-1 && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"0")!=null && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"1")!=null && GameObject.Find(GARLENOR_tools.allGARLENOR_PacketInfo.Count+"2")!=null))
 				{
                 nCase = -5;									// 共房间数+3张图片加载到客户端
                     Debug.Log("==============="+Time.time);
@@ -535,6 +535,7 @@ public class GARLENOR_AnswerPagesControl : MonoBehaviour
             { Debug.Log("wrongIndex==="+wrongIndex);
               initCase = 0;
 				nCase = wrongIndex;
+				CreateconnectServerFailedObj();
 			}
 			break;
 		}
