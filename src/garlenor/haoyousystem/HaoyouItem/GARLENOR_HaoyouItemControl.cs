@@ -1104,7 +1104,7 @@ public class GARLENOR_HaoyouItemControl : MonoBehaviour {
 		int nResult15 = GARLENOR_tools.IsUpBtn(GameObject.Find("del_pal1"), objClick);
 		nTempPress = nResult15;
 		if(nResult15 != 0){
-			if(nTempPress == 2){
+			if(nTempPress == 2 && nCaseAnJian_pre >= 2 && nCaseAnJian_pre <= GARLENOR_tools.allFriendsList.Count+1){
 				
 				Showdeletedialog(GARLENOR_tools.allFriendsList[nCaseAnJian_pre-2].fNickName);
 			}
@@ -1144,7 +1144,8 @@ public class GARLENOR_HaoyouItemControl : MonoBehaviour {
 			nTempPress = nResult23;
 			if(nResult23 != 0){
 				if(nTempPress == 2){
-					Showdeletedialog(GARLENOR_tools.allFriendsList[nCaseAnJian_pre-2].fNickName);
+					friendId_haoyouItem = GARLENOR_tools.allFriendsList[i].userID;
+					Showdeletedialog(GARLENOR_tools.allFriendsList[i].fNickName);
 				}
 			}
 		}
