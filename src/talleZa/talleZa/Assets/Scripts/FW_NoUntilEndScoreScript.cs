@@ -426,6 +426,7 @@ public class FW_NoUntilEndScoreScript : MonoBehaviour
 			GameObject.Find ("PaiMing_Label").transform.localScale = temp;
 		}
 		else {	// enter next step
+			m_nQuestionNum = (int)(( m_nQuestionNum * (m_nPersonLevel / 10.0f + 0.9f) + 0.5f));	// the experience to add, one a frame
 			nCase = 20;
 		}
 	}
