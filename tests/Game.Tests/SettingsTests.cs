@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -72,6 +73,13 @@ namespace Game.Tests
                 Assert.Equal(WordSources.strModifySuccess0, play.Text("ModifySuccessNotes"));
                 Assert.Equal("1", GARLENOR_tools.userHeadID);
                 Assert.Equal("Tester", GARLENOR_tools.userName);
+
+                play.Key(KeyCode.Escape);
+                System.IO.File.Delete(System.IO.Path.Combine(play.Dir, "data", "headId.action.json"));
+                play.Key(KeyCode.Return);
+                play.Until(() => GameObject.Find("failedDialog") != null);
+                play.Frames(20);
+                Assert.Equal(2, play.Log.ToString().Split('\n').Count(l => l.StartsWith("wwwModifyHeadAndName.url")));
             }
         }
 

@@ -185,6 +185,7 @@ public class GARLENOR_ModifyNameAndHeadControl : MonoBehaviour
 			if(Time.fixedTime - nTimeModifyHeadAndName > fTimeCountModifyHeadAndName)
 			{
 				nCaseModifyHeadAndName = 0;
+				nCase = nextCase;
 				
 				if(failedDialogObj == null)
 				{
@@ -202,6 +203,7 @@ public class GARLENOR_ModifyNameAndHeadControl : MonoBehaviour
 			if(wwwModifyHeadAndName.error != null)
 			{
 				nCaseModifyHeadAndName = 0;
+				nCase = nextCase;
 				
 				if(failedDialogObj == null)
 				{
