@@ -95,7 +95,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 				i++;
 			}
 		}
-		if(alMsg.Count<5)
+		if(alMsg.Count<6)
 		{
 			nCase=15;
 			mLSJ_ServerControl_All.SendMsg(21015);
@@ -393,7 +393,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 			}
 			if(nSelectAnswerIdx-1<0)
 			{
-				nSelectAnswerIdx=int.Parse(alMsg[4].ToString())-1;
+				nSelectAnswerIdx=System.Math.Min(int.Parse(alMsg[4].ToString()), 4)-1;
 			}
 			else
 			{
@@ -407,7 +407,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 				asPPP[1].Stop();
 				asPPP[1].Play();
 			}
-			if(nSelectAnswerIdx+1>=int.Parse(alMsg[4].ToString()))
+			if(nSelectAnswerIdx+1>=System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
 			{
 				nSelectAnswerIdx=0;
 			}
@@ -416,7 +416,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 				nSelectAnswerIdx++;
 			}
 		}
-		for(int i=0;i<int.Parse(alMsg[4].ToString());i++)
+		for(int i=0;i<System.Math.Min(int.Parse(alMsg[4].ToString()), 4);i++)
 		{
 			if(i!=nSelectAnswerIdx)
 			{
@@ -899,7 +899,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 	}
 	void ShowAnswer()
 	{
-		if(nShowAnswerIndex<int.Parse(alMsg[4].ToString()))
+		if(nShowAnswerIndex<System.Math.Min(int.Parse(alMsg[4].ToString()), 4))
 		{
 			if(fShowAnswerAngel<1f)
 			{
@@ -1115,6 +1115,7 @@ public class FW_LargeInPatchPatchHeartForNormalScript : MonoBehaviour
 			Debug.Log("跳转显示错误叉叉");
 			nWrongNum++;
 			nErroeEffectForward=1;
+			fErrorY=GameObject.Find("Main Camera").transform.position.y;
 			nErroeCount=0;
 			fSingleStartTime=-1;
 			nCase=5;
