@@ -1785,9 +1785,10 @@ public class GARLENOR_AIGameSceneControl : MonoBehaviour
         }
 
         //如果对战中的一方异常了，做容错处理
-        if (alMsg.Count < 5)
+        if (alMsg.Count < 6)
         {
             mLSJ_ServerControl_All.SendMsg(52107);
+            return;
         }
 
 
