@@ -326,6 +326,23 @@ namespace Game.Tests
 
         // ---- the five modes ----
 
+        // A question that lists more than four answers selects only among the four frames there are.
+        [Fact]
+        public void MinuteModeSelectsOnlyAmongTheFourAnswersShown()
+        {
+            using (Play play = new Play())
+            {
+                OpenMode(play, 0);
+                Table(play);
+                play.Until(() => Count(play, 21015) > 0);
+                play.Server.Send(GARLENOR_tools.ActorNr, 31015, "q1&&Who came first?&&-&&-&&5&&Adam&&Adam&&Eve&&Cain&&Abel&&Seth&&");
+                play.Until(() => play.Text("QuestionTitle1") == "Who came first?");
+                Step(play, () => Enabled("answer_frame_yellow0"));
+                play.Key(KeyCode.UpArrow);
+                Assert.True(Enabled("answer_frame_yellow3"));
+            }
+        }
+
         [Fact]
         public void MinuteModeCountsRightAnswersAndEndsInTheScoreScreenWhenTheTwoMinutesAreUp()
         {
