@@ -89,11 +89,11 @@ namespace Game.Tests
         }
 
         // The next question asked (21015) and answered with 31015, its answers flipped in and ready for keys.
-        static void Ask(Play play)
+        static void Ask(Play play, string question = Question)
         {
             int n = Count(play, 21015);
             play.Until(() => Count(play, 21015) > n);
-            play.Server.Send(GARLENOR_tools.ActorNr, 31015, Question);
+            play.Server.Send(GARLENOR_tools.ActorNr, 31015, question);
             play.Until(() => play.Text("QuestionTitle1") == "Who came first?");
             Step(play, () => Enabled("answer_frame_yellow0"));
         }
@@ -334,10 +334,7 @@ namespace Game.Tests
             {
                 OpenMode(play, 0);
                 Table(play);
-                play.Until(() => Count(play, 21015) > 0);
-                play.Server.Send(GARLENOR_tools.ActorNr, 31015, "q1&&Who came first?&&-&&-&&5&&Adam&&Adam&&Eve&&Cain&&Abel&&Seth&&");
-                play.Until(() => play.Text("QuestionTitle1") == "Who came first?");
-                Step(play, () => Enabled("answer_frame_yellow0"));
+                Ask(play, "q1&&Who came first?&&-&&-&&5&&Adam&&Adam&&Eve&&Cain&&Abel&&Seth&&");
                 play.Key(KeyCode.UpArrow);
                 Assert.True(Enabled("answer_frame_yellow3"));
             }
