@@ -82,6 +82,13 @@ namespace ExitGames.Client.Photon
 			}
 		}
 
+		// Sends what waits to be sent and hands nothing to the listener, so another thread may call it. OpCustom
+		// writes each operation at once, so nothing waits: false, as there is nothing more to send.
+		public bool SendOutgoingCommands()
+		{
+			return false;
+		}
+
 		public bool OpCustom(byte customOpCode, Dictionary<byte, object> customOpParameters, bool sendReliable, byte channelId = 0)
 		{
 			Connection c;

@@ -57,9 +57,9 @@ public class GARLENOR_ServerControl_All : IPhotonPeerListener {
 		{
 			if (this.ServerConnected)
 			{
-				this.peer.Service();
-				System.Threading.Thread.Sleep(20);
+				this.peer.SendOutgoingCommands();
 			}
+			System.Threading.Thread.Sleep(20);
 		}
 	}
 	
